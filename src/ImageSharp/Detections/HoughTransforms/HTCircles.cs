@@ -1,0 +1,6 @@
+namespace ImageSharp.Detections.HoughTransforms
+{
+    class HTCircles
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using ImageSharp.Images;
+
+namespace ImageSharp
+{
+    /// <summary>
+    /// Implementation for image processing algorithms which are usable
+    /// to processs an image in a color format.
+    /// </summary>
+    interface IColorImgApplicable
+    {
+        /// <summary>
+        /// Applies the algorithm on the image in the array.
+        /// </summary>
+        /// <param name="img">The image to process</param>
+        void Apply(ImageColor img);
+    }
+}

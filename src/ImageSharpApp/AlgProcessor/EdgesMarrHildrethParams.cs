@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+
+namespace ImageSharpApp.AlgProcessor
+{
+    class EdgesMarrHildrethParams : IAlgParameters
+    {
+        /// <summary>
+        /// Sigma defaults to 2.0 and is bounded to 0 through 20.
+        /// </summary>
+        public double Sigma = 2.0;
+        public DoubleRange SigmaRange = new DoubleRange(0, 20);
+    }
+}

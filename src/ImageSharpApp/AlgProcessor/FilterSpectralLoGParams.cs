@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+
+namespace ImageSharpApp.AlgProcessor
+{
+    class FilterSpectralLoGParams : IAlgParameters
+    {
+        /// <summary>
+        /// Sigma starts at 1.5 and is bounded to 0 through 20.
+        /// </summary>
+        public double Sigma = 1.5;
+        public DoubleRange SigmaRange = new DoubleRange(0, 20);
+    }
+}

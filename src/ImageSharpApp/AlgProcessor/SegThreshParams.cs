@@ -1,0 +1,14 @@
+using System.Drawing.Imaging;
+using System.Windows.Forms;
+
+namespace ImageSharpApp.AlgProcessor
+{
+    class SegThreshParams : IAlgParameters
+    {
+        /// <summary>
+        /// The default of 128 sits in the middle of the byte range 0..255.
+        /// </summary>
+        public byte Threshold = 128;
+        public ByteRange ThreshRange = new ByteRange(0, 255);
+    }
+}

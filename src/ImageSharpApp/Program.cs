@@ -1,0 +1,21 @@
+using System;
+using System.Windows.Forms;
+
+namespace ImageSharpApp
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            // Must be called before the first window is created, otherwise it throws
+            // InvalidOperationException.
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new FormImgProc());
+        }
+    }
+}
