@@ -1,9 +1,17 @@
 using ImageSharp.Images;
 using System;
 using ImageSharp.Maths;
+using ImageSharp.Filtering.Linear;
 
 namespace ImageSharp.Filtering
 {
+    /// <summary>
+    /// Base class of the nonlinear filters.
+    /// </summary>
+    abstract class NonLinearFilter
+    {
+    }
+
     class MedianFilter : NonLinearFilter, IFilter, IGrayImgApplicable
     {
         public void Apply(ImageGray img)
