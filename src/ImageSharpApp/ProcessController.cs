@@ -3,12 +3,6 @@ using System.Linq;
 
 using ImageSharp.Images;
 using ImageSharp.GrayValueTransforms;
-using ImageSharp.IPUtils.Histogram;
-using ImageSharp.IPUtils.Segmentation;
-using ImageSharp.Filter;
-using ImageSharp.Filter.Nonlinear;
-using ImageSharp.Filter.Spectral;
-using ImageSharp.Filter.Linear.Edge;
 
 using ImageSharpApp.AlgProcessor;
 

@@ -192,6 +192,8 @@ namespace ImageSharp.Images
                     (*pixel).R = data[i, j];
                     (*pixel).G = data[i, j];
                     (*pixel).B = data[i, j];
+                    // Opaque: the locked buffer's alpha is not set by Format32bppRgb everywhere.
+                    (*pixel).A = 255;
                 }
 
             img.UnlockBits(bmd);

@@ -1,6 +1,6 @@
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using ImageSharp.GrayValueTransforms.FunctionApplication;
+using static ImageSharp.GrayValueTransforms.FunctionApplication;
 
 namespace ImageSharpApp.AlgProcessor
 {

@@ -1,6 +1,6 @@
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using ImageSharp.Segmentations.Binarizations.ADBinarization;
+using static ImageSharp.Segmentations.Binarizations.ADBinarization;
 
 namespace ImageSharpApp.AlgProcessor
 {
