@@ -121,6 +121,7 @@ namespace ImageSharpApp
 
             // Every case needs a matching processor field; an enum value with no case reaches the
             // default and throws, after the undo entry has already been recorded.
+            bool processed;
             switch (algo)
             {
 				#region algorithms
@@ -128,7 +129,7 @@ namespace ImageSharpApp
 					case IPAlgorithms.GeoSeamCarving:
 						// Seam carving changes the image size, so the form is refitted here, and
 						// ShowImage then runs a second time after the switch.
-						geoSeamCarving.Apply(form.Img);
+						processed = geoSeamCarving.Apply(form.Img);
 						form.ShowImage();
 						form.FitFormToImage();
                         break;
@@ -136,167 +137,167 @@ namespace ImageSharpApp
 
 				#region gray, hist, seg
 					case IPAlgorithms.GrayContrastAdapt:
-						grayContrastAdapt.Apply(form.Img);
+						processed = grayContrastAdapt.Apply(form.Img);
 						break;
 
 					case IPAlgorithms.GrayContrastStretch:
-						grayContrastStretch.Apply(form.Img);
+						processed = grayContrastStretch.Apply(form.Img);
 						break;
 
 					case IPAlgorithms.GrayGammaCorrection:
-						grayGammaCorrection.Apply(form.Img);
+						processed = grayGammaCorrection.Apply(form.Img);
 						break;
 
 					case IPAlgorithms.GrayLUTApplication:
-						grayLUTApplication.Apply(form.Img);
+						processed = grayLUTApplication.Apply(form.Img);
 						break;
 
 					case IPAlgorithms.GrayFunctionApplication:
-						grayFunctionApplication.Apply(form.Img);
+						processed = grayFunctionApplication.Apply(form.Img);
 						break;
 
 					case IPAlgorithms.GrayImgInversion:
-						grayImgInversion.Apply(form.Img);
+						processed = grayImgInversion.Apply(form.Img);
 						break;
 
 					case IPAlgorithms.GrayHistEqualization:
-						grayHistEqualization.Apply(form.Img);
+						processed = grayHistEqualization.Apply(form.Img);
 						break;
 
 					case IPAlgorithms.GrayHistLocalEqualization:
-						grayHistLocalEq.Apply(form.Img);
+						processed = grayHistLocalEq.Apply(form.Img);
 						break;
 
 					case IPAlgorithms.GrayHistSpecification:
-						grayHistSpecification.Apply(form.Img);
+						processed = grayHistSpecification.Apply(form.Img);
 						break;
 
 					case IPAlgorithms.SegThresholding:
-						segThresholding.Apply(form.Img);
+						processed = segThresholding.Apply(form.Img);
 						break;
 
 					case IPAlgorithms.SegOtsuThresholding:
-						segOtsuThresholding.Apply(form.Img);
+						processed = segOtsuThresholding.Apply(form.Img);
 						break;
 
 					case IPAlgorithms.SegADB:
-						segADB.Apply(form.Img);
+						processed = segADB.Apply(form.Img);
 						break;
 				#endregion gray, hist, seg
 
 				#region filter
 					case IPAlgorithms.FilterLinearGauss:
-						filterLinearGauss.Apply(form.Img);
+						processed = filterLinearGauss.Apply(form.Img);
 						break;
 
 					case IPAlgorithms.FilterLinearAdaptiveGauss:
-						filterLinearAdapGauss.Apply(form.Img);
+						processed = filterLinearAdapGauss.Apply(form.Img);
 						break;
 
 					case IPAlgorithms.FilterLinearLowpass:
-						filterLinearLowpass.Apply(form.Img);
+						processed = filterLinearLowpass.Apply(form.Img);
 						break;
 
 					case IPAlgorithms.FilterLinearHighpass:
-						filterLinearHighpass.Apply(form.Img);
+						processed = filterLinearHighpass.Apply(form.Img);
 						break;
 
 					case IPAlgorithms.FilterLinearHighboost:
-						filterLinearHighboost.Apply(form.Img);
+						processed = filterLinearHighboost.Apply(form.Img);
 						break;
 
 					case IPAlgorithms.FilterLinearLaplacian:
-						filterLinearLaplace.Apply(form.Img);
+						processed = filterLinearLaplace.Apply(form.Img);
 						break;
 
 					case IPAlgorithms.FilterLinearLaplacianSharpen:
-						filterLinearLaplaceSharpen.Apply(form.Img);
+						processed = filterLinearLaplaceSharpen.Apply(form.Img);
 						break;
 
 					case IPAlgorithms.FilterLinearUserDefined:
-						filterLinearUserDefined.Apply(form.Img);
+						processed = filterLinearUserDefined.Apply(form.Img);
 						break;
 
 					case IPAlgorithms.FilterNonLinearMedian:
-						filterNonLinearMedian.Apply(form.Img);
+						processed = filterNonLinearMedian.Apply(form.Img);
 						break;
 
 					case IPAlgorithms.FilterNonLinearUnsharpen:
-						filterNonLinearUnsharpen.Apply(form.Img);
+						processed = filterNonLinearUnsharpen.Apply(form.Img);
 						break;
 
 					case IPAlgorithms.FilterNonLinearISEF:
-						filterNonLinearISEF.Apply(form.Img);
+						processed = filterNonLinearISEF.Apply(form.Img);
 						break;
 
 					case IPAlgorithms.FilterNonLinearHighboost:
-						filterNonLinearHighboost.Apply(form.Img);
+						processed = filterNonLinearHighboost.Apply(form.Img);
 						break;
 
 					case IPAlgorithms.FilterNonLinearHighboost2:
-						filterNonLinearHighboost2.Apply(form.Img);
+						processed = filterNonLinearHighboost2.Apply(form.Img);
 						break;
 					
 					case IPAlgorithms.FilterSpectralLaplace:
-						filterSpectralLaplace.Apply(form.Img);
+						processed = filterSpectralLaplace.Apply(form.Img);
 						break;
 					
 					case IPAlgorithms.FilterSpectralLoG:
-						filterSpectralLoG.Apply(form.Img);
+						processed = filterSpectralLoG.Apply(form.Img);
 						break;
 					
 					case IPAlgorithms.FilterSpectralBandpass:
-						filterSpectralBandpass.Apply(form.Img);
+						processed = filterSpectralBandpass.Apply(form.Img);
 						break;
 					
 					case IPAlgorithms.FilterSpectralLowpass:
-						filterSpectralLowpass.Apply(form.Img);
+						processed = filterSpectralLowpass.Apply(form.Img);
 						break;
 					
 					case IPAlgorithms.FilterSpectralHighpass:
-						filterSpectralHighpass.Apply(form.Img);
+						processed = filterSpectralHighpass.Apply(form.Img);
 						break;
 
 					case IPAlgorithms.FilterSpectralSmoothBandpass:
-						filterSpectralSmoothBandpass.Apply(form.Img);
+						processed = filterSpectralSmoothBandpass.Apply(form.Img);
 						break;
 					
 					case IPAlgorithms.FilterSpectralSmoothLowpass:
-						filterSpectralSmoothLowpass.Apply(form.Img);
+						processed = filterSpectralSmoothLowpass.Apply(form.Img);
 						break;
 					
 					case IPAlgorithms.FilterSpectralSmoothHighpass:
-						filterSpectralSmoothHighpass.Apply(form.Img);
+						processed = filterSpectralSmoothHighpass.Apply(form.Img);
 						break;
 				#endregion filter
 
 				#region edges
 					case IPAlgorithms.EdgesCanny:
-						edgesCanny.Apply(form.Img);
+						processed = edgesCanny.Apply(form.Img);
 						break;
 					
 					case IPAlgorithms.EdgesShenCastan:
-						edgesShenCastan.Apply(form.Img);
+						processed = edgesShenCastan.Apply(form.Img);
 						break;
 					
 					case IPAlgorithms.EdgesMarrHildreth:
-						edgesMarrHildreth.Apply(form.Img);
+						processed = edgesMarrHildreth.Apply(form.Img);
 						break;
 					
 					case IPAlgorithms.EdgesRoberts:
-						edgesRoberts.Apply(form.Img);
+						processed = edgesRoberts.Apply(form.Img);
 						break;
 					
 					case IPAlgorithms.EdgesPrewitt:
-						edgesPrewitt.Apply(form.Img);
+						processed = edgesPrewitt.Apply(form.Img);
 						break;
 					
 					case IPAlgorithms.EdgesSobel:
-						edgesSobel.Apply(form.Img);
+						processed = edgesSobel.Apply(form.Img);
 						break;
 					
 					case IPAlgorithms.EdgesLaplace:
-						edgesLaplace.Apply(form.Img);
+						processed = edgesLaplace.Apply(form.Img);
 						break;
 
                     default:
@@ -311,7 +312,8 @@ namespace ImageSharpApp
             // Runs for every case that breaks out normally, so the processors themselves never
             // have to redraw.
             form.ShowImage();
-            return true;
+            // False when the processor refused the image or its dialog was cancelled.
+            return processed;
         }
 
 

@@ -1,0 +1,370 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using ImageSharp.Images;
+using ImageSharpApp;
+using Xunit;
+using static ImageSharp.Tests.UI;
+
+namespace ImageSharp.Tests
+{
+    /// <summary>
+    /// One test for each algorithm job, run through an image window's controller on a step image:
+    /// a dark left half and a bright right half.
+    /// </summary>
+    public class AlgorithmTests
+    {
+        private static byte[,] Step(IPAlgorithms algo, int dark, int bright, Action<Form> edit = null)
+        {
+            return Run(Window(UI.Step(dark, bright)), algo, edit);
+        }
+
+        private static void AssertSmoothed(byte[,] d, int flatTolerance)
+        {
+            Assert.InRange(d[Row, DarkFlat], 60 - flatTolerance, 60 + flatTolerance);
+            Assert.InRange(d[Row, BrightFlat], 180 - flatTolerance, 180 + flatTolerance);
+            Assert.InRange(d[Row, DarkEdge], 61, 179);
+            Assert.InRange(d[Row, BrightEdge], 61, 179);
+        }
+
+        private static void AssertOvershoot(byte[,] d)
+        {
+            Assert.True(d[Row, DarkEdge] < d[Row, DarkFlat]);
+            Assert.True(d[Row, BrightEdge] > d[Row, BrightFlat]);
+        }
+
+        private static void AssertFlatMidAndEdgeResponse(byte[,] d)
+        {
+            Assert.Equal(127, d[Row, DarkFlat]);
+            Assert.Equal(127, d[Row, BrightFlat]);
+            Assert.True(d[Row, DarkEdge] < 127 && d[Row, BrightEdge] > 127);
+        }
+
+        private static void AssertEdgesKept(byte[,] d)
+        {
+            int edge = Math.Max(d[Row, DarkEdge], d[Row, BrightEdge]);
+            Assert.True(edge > 2 * Math.Max(d[Row, DarkFlat], d[Row, BrightFlat]));
+        }
+
+        private static void AssertEdgeOnly(byte[,] d, byte flat)
+        {
+            Assert.Equal(flat, d[Row, DarkFlat]);
+            Assert.Equal(flat, d[Row, BrightFlat]);
+            Assert.True(d[Row, DarkEdge] != flat || d[Row, BrightEdge] != flat);
+        }
+
+        private static int MaxStep(byte[,] d)
+        {
+            return Enumerable.Range(0, d.GetLength(1) - 1).Max(c => Math.Abs(d[Row, c + 1] - d[Row, c]));
+        }
+
+        [Fact]
+        public void GeoSeamCarvingGivesTheSizeSetInItsDialog()
+        {
+            FormImage form = Window(UI.Step(60, 180));
+            Assert.True(WithDialog("buttonOK", f =>
+            {
+                ((CheckBox)f.Controls.Find("checkBoxAspectRatio", true)[0]).Checked = false;
+                Set(f, "numericUpDownWidth", 30);
+                Set(f, "numericUpDownHeight", 20);
+            }, () => form.Controller.Process(IPAlgorithms.GeoSeamCarving)));
+
+            ImageColor img = Assert.IsType<ImageColor>(form.Img);
+            Assert.Equal(30, img.Width);
+            Assert.Equal(20, img.Height);
+            Assert.Equal(60, img.Data[10, 0].R);
+            Assert.Equal(180, img.Data[10, 29].R);
+        }
+
+        [Fact]
+        public void GrayContrastAdaptStretchesToFullRange()
+        {
+            byte[,] d = Step(IPAlgorithms.GrayContrastAdapt, 100, 110);
+            Assert.Equal(0, d[Row, DarkFlat]);
+            Assert.Equal(255, d[Row, BrightFlat]);
+        }
+
+        [Fact]
+        public void GrayContrastStretchMapsThroughItsTwoPoints()
+        {
+            // 100 -> 60 and 155 -> 195: below 100 the line from 0, above 155 the line to 255
+            byte[,] d = Step(IPAlgorithms.GrayContrastStretch, 60, 180);
+            Assert.Equal(36, d[Row, DarkFlat]);
+            Assert.Equal(210, d[Row, BrightFlat]);
+        }
+
+        [Fact]
+        public void GrayGammaCorrectionAboveOneDarkens()
+        {
+            byte[,] d = Step(IPAlgorithms.GrayGammaCorrection, 60, 180, f => Set(f, "numericUpDownGamma", 2));
+            Assert.InRange(d[Row, DarkFlat], 1, 59);
+            Assert.InRange(d[Row, BrightFlat], 61, 179);
+        }
+
+        [Fact]
+        public void GrayLUTApplicationAppliesFallingCurve()
+        {
+            byte[,] d = Step(IPAlgorithms.GrayLUTApplication, 60, 180);
+            Assert.Equal(255 - 60 * 60 / 256, d[Row, DarkFlat]);
+            Assert.Equal(255 - 180 * 180 / 256, d[Row, BrightFlat]);
+        }
+
+        [Fact]
+        public void GrayFunctionApplicationWithoutFunctionLeavesImage()
+        {
+            FormImage form = Window(UI.Step(60, 180));
+            byte[,] d = Run(form, IPAlgorithms.GrayFunctionApplication);
+            Assert.Equal(Before(form), d);
+        }
+
+        [Fact]
+        public void GrayImgInversionMapsVTo255MinusV()
+        {
+            FormImage form = Window(UI.Step(60, 180));
+            byte[,] d = Run(form, IPAlgorithms.GrayImgInversion);
+            byte[,] before = Before(form);
+            Assert.Equal(195, d[Row, DarkFlat]);
+            Assert.All(Enumerable.Range(0, 40), c => Assert.Equal(255 - before[Row, c], d[Row, c]));
+        }
+
+        [Fact]
+        public void GrayHistEqualizationSpreadsNarrowRange()
+        {
+            byte[,] d = Step(IPAlgorithms.GrayHistEqualization, 100, 110);
+            Assert.Equal(127, d[Row, DarkFlat]);
+            Assert.Equal(255, d[Row, BrightFlat]);
+        }
+
+        [Fact]
+        public void GrayHistLocalEqualizationRanksInItsMask()
+        {
+            // mask 3: a dark pixel beside the edge is at or above 2 of 3 columns
+            byte[,] d = Step(IPAlgorithms.GrayHistLocalEqualization, 60, 180, f => Set(f, "numericUpDownMaskWidth", 3));
+            Assert.Equal(255, d[Row, DarkFlat]);
+            Assert.Equal(255 * 6 / 9, d[Row, DarkEdge]);
+            Assert.Equal(255, d[Row, BrightEdge]);
+        }
+
+        [Fact]
+        public void GrayHistSpecificationMapsToGaussHistogram()
+        {
+            // the darker half ends at the middle of the symmetric target histogram
+            byte[,] d = Step(IPAlgorithms.GrayHistSpecification, 60, 180);
+            Assert.Equal(127, d[Row, DarkFlat]);
+            Assert.InRange(d[Row, BrightFlat], 240, 255);
+        }
+
+        [Fact]
+        public void SegThresholdingSplitsAtDialogThreshold()
+        {
+            byte[,] d = Step(IPAlgorithms.SegThresholding, 60, 110, f => Set(f, "numericUpDownThreshold", 100));
+            Assert.All(d.Cast<byte>(), v => Assert.True(v == 0 || v == 255));
+            Assert.Equal(0, d[Row, DarkFlat]);
+            Assert.Equal(255, d[Row, BrightFlat]);
+        }
+
+        [Fact]
+        public void SegOtsuThresholdingSplitsTwoLevels()
+        {
+            byte[,] d = Step(IPAlgorithms.SegOtsuThresholding, 60, 180);
+            Assert.Equal(0, d[Row, DarkEdge]);
+            Assert.Equal(255, d[Row, BrightEdge]);
+        }
+
+        [Fact]
+        public void SegADBBinarizesDarkBesideBright()
+        {
+            byte[,] d = Step(IPAlgorithms.SegADB, 60, 180);
+            Assert.All(d.Cast<byte>(), v => Assert.True(v == 0 || v == 255));
+            Assert.Equal(0, d[Row, DarkEdge]);
+            Assert.Equal(255, d[Row, DarkFlat]);
+            Assert.Equal(255, d[Row, BrightFlat]);
+        }
+
+        [Fact]
+        public void FilterLinearGaussSmoothsStep()
+        {
+            AssertSmoothed(Step(IPAlgorithms.FilterLinearGauss, 60, 180), 0);
+        }
+
+        [Fact]
+        public void FilterLinearAdaptiveGaussSmoothsStep()
+        {
+            AssertSmoothed(Step(IPAlgorithms.FilterLinearAdaptiveGauss, 60, 180, f => Set(f, "numericUpDownSigma", 2)), 1);
+        }
+
+        [Fact]
+        public void FilterLinearLowpassSmoothsStep()
+        {
+            AssertSmoothed(Step(IPAlgorithms.FilterLinearLowpass, 60, 180), 0);
+        }
+
+        [Fact]
+        public void FilterLinearHighpassGivesFlatAreaMidValue()
+        {
+            AssertFlatMidAndEdgeResponse(Step(IPAlgorithms.FilterLinearHighpass, 60, 180));
+        }
+
+        [Fact]
+        public void FilterLinearHighboostOvershootsAtStep()
+        {
+            AssertOvershoot(Step(IPAlgorithms.FilterLinearHighboost, 60, 180));
+        }
+
+        [Fact]
+        public void FilterLinearLaplacianGivesFlatAreaMidValue()
+        {
+            AssertFlatMidAndEdgeResponse(Step(IPAlgorithms.FilterLinearLaplacian, 60, 180));
+        }
+
+        [Fact]
+        public void FilterLinearLaplacianSharpenOvershootsAtStep()
+        {
+            AssertOvershoot(Step(IPAlgorithms.FilterLinearLaplacianSharpen, 60, 180));
+        }
+
+        [Fact]
+        public void FilterLinearUserDefinedWithZeroMatrixLeavesImage()
+        {
+            FormImage form = Window(UI.Step(60, 180));
+            byte[,] d = Run(form, IPAlgorithms.FilterLinearUserDefined);
+            Assert.Equal(Before(form), d);
+        }
+
+        [Fact]
+        public void FilterNonLinearMedianRemovesSpikeKeepsStep()
+        {
+            Bitmap bmp = UI.Step(60, 180);
+            bmp.SetPixel(6, Row, Color.White);
+            byte[,] d = Run(Window(bmp), IPAlgorithms.FilterNonLinearMedian);
+            Assert.Equal(60, d[Row, 6]);
+            Assert.Equal(60, d[Row, DarkEdge]);
+            Assert.Equal(180, d[Row, BrightEdge]);
+        }
+
+        [Fact]
+        public void FilterNonLinearUnsharpenAddsDetailToImage()
+        {
+            // intensity 1: flat areas keep their value, the step's detail is added to it
+            byte[,] d = Step(IPAlgorithms.FilterNonLinearUnsharpen, 60, 180, f => Set(f, "numericUpDownIntensity", 1));
+            Assert.InRange(d[Row, DarkFlat], 59, 61);
+            Assert.InRange(d[Row, BrightFlat], 179, 181);
+            Assert.True(d[Row, DarkEdge] > 61 && d[Row, BrightEdge] > 181);
+        }
+
+        [Fact]
+        public void FilterNonLinearISEFSmoothsStep()
+        {
+            AssertSmoothed(Step(IPAlgorithms.FilterNonLinearISEF, 60, 180, f => Set(f, "numericUpDownSmoothing", 0.4m)), 2);
+        }
+
+        [Fact]
+        public void FilterNonLinearHighboostOvershootsAtStep()
+        {
+            AssertOvershoot(Step(IPAlgorithms.FilterNonLinearHighboost, 60, 180, f => Set(f, "numericUpDownSigma", 2)));
+        }
+
+        [Fact]
+        public void FilterNonLinearHighboost2OvershootsAtStep()
+        {
+            AssertOvershoot(Step(IPAlgorithms.FilterNonLinearHighboost2, 60, 180));
+        }
+
+        [Fact]
+        public void FilterSpectralLaplaceRemovesOnlyTheMean()
+        {
+            byte[,] d = Step(IPAlgorithms.FilterSpectralLaplace, 60, 180);
+            Assert.True(d[Row, DarkFlat] < 60);
+            Assert.InRange(d[Row, BrightFlat] - d[Row, DarkFlat], 119, 121);
+        }
+
+        [Fact]
+        public void FilterSpectralLoGGivesSmoothResponse()
+        {
+            byte[,] d = Step(IPAlgorithms.FilterSpectralLoG, 60, 180, f => Set(f, "numericUpDownSigma", 2));
+            Assert.True(MaxStep(d) < 20);
+            Assert.True(d.Cast<byte>().Max() - d.Cast<byte>().Min() > 20);
+        }
+
+        [Fact]
+        public void FilterSpectralBandpassKeepsEdges()
+        {
+            AssertEdgesKept(Step(IPAlgorithms.FilterSpectralBandpass, 60, 180));
+        }
+
+        [Fact]
+        public void FilterSpectralLowpassSmoothsStep()
+        {
+            byte[,] d = Step(IPAlgorithms.FilterSpectralLowpass, 60, 180, f => Set(f, "numericUpDownCutoff", 3));
+            Assert.True(MaxStep(d) < 60);
+        }
+
+        [Fact]
+        public void FilterSpectralHighpassKeepsEdges()
+        {
+            AssertEdgesKept(Step(IPAlgorithms.FilterSpectralHighpass, 60, 180));
+        }
+
+        [Fact]
+        public void FilterSpectralSmoothBandpassKeepsEdges()
+        {
+            AssertEdgesKept(Step(IPAlgorithms.FilterSpectralSmoothBandpass, 60, 180));
+        }
+
+        [Fact]
+        public void FilterSpectralSmoothLowpassSmoothsStep()
+        {
+            byte[,] d = Step(IPAlgorithms.FilterSpectralSmoothLowpass, 60, 180, f => Set(f, "numericUpDownCutoff", 3));
+            Assert.True(MaxStep(d) < 60);
+        }
+
+        [Fact]
+        public void FilterSpectralSmoothHighpassKeepsEdges()
+        {
+            AssertEdgesKept(Step(IPAlgorithms.FilterSpectralSmoothHighpass, 60, 180));
+        }
+
+        [Fact]
+        public void EdgesCannyMarksStep()
+        {
+            AssertEdgeOnly(Step(IPAlgorithms.EdgesCanny, 60, 180), 0);
+        }
+
+        [Fact]
+        public void EdgesShenCastanMarksStep()
+        {
+            AssertEdgeOnly(Step(IPAlgorithms.EdgesShenCastan, 60, 180), 0);
+        }
+
+        [Fact]
+        public void EdgesMarrHildrethMarksStep()
+        {
+            AssertEdgeOnly(Step(IPAlgorithms.EdgesMarrHildreth, 60, 180), 0);
+        }
+
+        [Fact]
+        public void EdgesRobertsMarksStep()
+        {
+            AssertEdgeOnly(Step(IPAlgorithms.EdgesRoberts, 60, 180), 0);
+        }
+
+        [Fact]
+        public void EdgesPrewittMarksStep()
+        {
+            AssertEdgeOnly(Step(IPAlgorithms.EdgesPrewitt, 60, 180), 0);
+        }
+
+        [Fact]
+        public void EdgesSobelMarksStep()
+        {
+            AssertEdgeOnly(Step(IPAlgorithms.EdgesSobel, 60, 180), 0);
+        }
+
+        [Fact]
+        public void EdgesLaplaceMarksStep()
+        {
+            AssertEdgeOnly(Step(IPAlgorithms.EdgesLaplace, 60, 180), 127);
+        }
+    }
+}
