@@ -54,6 +54,13 @@ namespace ImageSharp.Tests
             Assert.True(d[Row, DarkEdge] != flat || d[Row, BrightEdge] != flat);
         }
 
+        private static void AssertSpectralSmoothed(byte[,] d)
+        {
+            // the low frequencies keep the dark level, the step spreads over several columns
+            Assert.InRange(d[Row, DarkFlat], 50, 70);
+            Assert.True(MaxStep(d) < 60);
+        }
+
         private static int MaxStep(byte[,] d)
         {
             return Enumerable.Range(0, d.GetLength(1) - 1).Max(c => Math.Abs(d[Row, c + 1] - d[Row, c]));
@@ -149,10 +156,15 @@ namespace ImageSharp.Tests
         [Fact]
         public void GrayHistSpecificationMapsToGaussHistogram()
         {
-            // the darker half ends at the middle of the symmetric target histogram
-            byte[,] d = Step(IPAlgorithms.GrayHistSpecification, 60, 180);
-            Assert.Equal(127, d[Row, DarkFlat]);
-            Assert.InRange(d[Row, BrightFlat], 240, 255);
+            // a dark quarter of the image goes to the lower quartile of a Gauss histogram around
+            // 128 with sigma 50, about 128 - 0.67 * 50 (equalization would give 255 / 4)
+            Bitmap bmp = UI.Step(60, 180);
+            for (int y = 0; y < 24; y++)
+                for (int x = 10; x < 20; x++)
+                    bmp.SetPixel(x, y, Color.FromArgb(180, 180, 180));
+            byte[,] d = Run(Window(bmp), IPAlgorithms.GrayHistSpecification);
+            Assert.InRange(d[Row, DarkFlat], 90, 99);
+            Assert.Equal(255, d[Row, BrightFlat]);
         }
 
         [Fact]
@@ -185,7 +197,10 @@ namespace ImageSharp.Tests
         [Fact]
         public void FilterLinearGaussSmoothsStep()
         {
-            AssertSmoothed(Step(IPAlgorithms.FilterLinearGauss, 60, 180), 0);
+            byte[,] d = Step(IPAlgorithms.FilterLinearGauss, 60, 180);
+            AssertSmoothed(d, 0);
+            // weights 1 2 1 across the step: (60 + 2 * 60 + 180) / 4 and (60 + 2 * 180 + 180) / 4
+            Assert.Equal(new byte[] { 90, 150 }, new[] { d[Row, DarkEdge], d[Row, BrightEdge] });
         }
 
         [Fact]
@@ -197,31 +212,45 @@ namespace ImageSharp.Tests
         [Fact]
         public void FilterLinearLowpassSmoothsStep()
         {
-            AssertSmoothed(Step(IPAlgorithms.FilterLinearLowpass, 60, 180), 0);
+            byte[,] d = Step(IPAlgorithms.FilterLinearLowpass, 60, 180);
+            AssertSmoothed(d, 0);
+            Assert.Equal(new byte[] { 100, 140 }, new[] { d[Row, DarkEdge], d[Row, BrightEdge] });
         }
 
         [Fact]
         public void FilterLinearHighpassGivesFlatAreaMidValue()
         {
-            AssertFlatMidAndEdgeResponse(Step(IPAlgorithms.FilterLinearHighpass, 60, 180));
+            byte[,] d = Step(IPAlgorithms.FilterLinearHighpass, 60, 180);
+            AssertFlatMidAndEdgeResponse(d);
+            // (8 * 60 - 5 * 60 - 3 * 180 + 255 * 8) / 16
+            Assert.Equal(105, d[Row, DarkEdge]);
         }
 
         [Fact]
         public void FilterLinearHighboostOvershootsAtStep()
         {
-            AssertOvershoot(Step(IPAlgorithms.FilterLinearHighboost, 60, 180));
+            byte[,] d = Step(IPAlgorithms.FilterLinearHighboost, 60, 180);
+            AssertOvershoot(d);
+            // flat: (17 * 60 - 8 * 60 + 255 * 8) / 25
+            Assert.Equal(103, d[Row, DarkFlat]);
         }
 
         [Fact]
         public void FilterLinearLaplacianGivesFlatAreaMidValue()
         {
-            AssertFlatMidAndEdgeResponse(Step(IPAlgorithms.FilterLinearLaplacian, 60, 180));
+            byte[,] d = Step(IPAlgorithms.FilterLinearLaplacian, 60, 180);
+            AssertFlatMidAndEdgeResponse(d);
+            // (4 * 60 - 3 * 60 - 180 + 255 * 4) / 8
+            Assert.Equal(112, d[Row, DarkEdge]);
         }
 
         [Fact]
         public void FilterLinearLaplacianSharpenOvershootsAtStep()
         {
-            AssertOvershoot(Step(IPAlgorithms.FilterLinearLaplacianSharpen, 60, 180));
+            byte[,] d = Step(IPAlgorithms.FilterLinearLaplacianSharpen, 60, 180);
+            AssertOvershoot(d);
+            // flat: (5 * 60 - 4 * 60 + 255 * 4) / 9
+            Assert.Equal(120, d[Row, DarkFlat]);
         }
 
         [Fact]
@@ -256,7 +285,10 @@ namespace ImageSharp.Tests
         [Fact]
         public void FilterNonLinearISEFSmoothsStep()
         {
-            AssertSmoothed(Step(IPAlgorithms.FilterNonLinearISEF, 60, 180, f => Set(f, "numericUpDownSmoothing", 0.4m)), 2);
+            // a factor near 1 spreads the step over many columns
+            byte[,] d = Step(IPAlgorithms.FilterNonLinearISEF, 60, 180, f => Set(f, "numericUpDownSmoothing", 0.9m));
+            Assert.InRange(d[Row, DarkEdge], 61, 179);
+            Assert.True(MaxStep(d) < 20);
         }
 
         [Fact]
@@ -268,7 +300,10 @@ namespace ImageSharp.Tests
         [Fact]
         public void FilterNonLinearHighboost2OvershootsAtStep()
         {
-            AssertOvershoot(Step(IPAlgorithms.FilterNonLinearHighboost2, 60, 180));
+            byte[,] d = Step(IPAlgorithms.FilterNonLinearHighboost2, 60, 180);
+            AssertOvershoot(d);
+            // 2 * image - blurred image keeps flat areas
+            Assert.Equal(new byte[] { 60, 180 }, new[] { d[Row, DarkFlat], d[Row, BrightFlat] });
         }
 
         [Fact]
@@ -290,75 +325,102 @@ namespace ImageSharp.Tests
         [Fact]
         public void FilterSpectralBandpassKeepsEdges()
         {
-            AssertEdgesKept(Step(IPAlgorithms.FilterSpectralBandpass, 60, 180));
+            AssertEdgesKept(Step(IPAlgorithms.FilterSpectralBandpass, 60, 180, f =>
+            {
+                Set(f, "numericUpDownMin", 2);
+                Set(f, "numericUpDownMax", 30);
+            }));
         }
 
         [Fact]
         public void FilterSpectralLowpassSmoothsStep()
         {
-            byte[,] d = Step(IPAlgorithms.FilterSpectralLowpass, 60, 180, f => Set(f, "numericUpDownCutoff", 3));
-            Assert.True(MaxStep(d) < 60);
+            AssertSpectralSmoothed(Step(IPAlgorithms.FilterSpectralLowpass, 60, 180, f => Set(f, "numericUpDownCutoff", 3)));
         }
 
         [Fact]
         public void FilterSpectralHighpassKeepsEdges()
         {
-            AssertEdgesKept(Step(IPAlgorithms.FilterSpectralHighpass, 60, 180));
+            AssertEdgesKept(Step(IPAlgorithms.FilterSpectralHighpass, 60, 180, f => Set(f, "numericUpDownCutoff", 5)));
         }
 
         [Fact]
         public void FilterSpectralSmoothBandpassKeepsEdges()
         {
-            AssertEdgesKept(Step(IPAlgorithms.FilterSpectralSmoothBandpass, 60, 180));
+            AssertEdgesKept(Step(IPAlgorithms.FilterSpectralSmoothBandpass, 60, 180, f =>
+            {
+                Set(f, "numericUpDownMin", 2);
+                Set(f, "numericUpDownMinSmooth", 1);
+            }));
         }
 
         [Fact]
         public void FilterSpectralSmoothLowpassSmoothsStep()
         {
-            byte[,] d = Step(IPAlgorithms.FilterSpectralSmoothLowpass, 60, 180, f => Set(f, "numericUpDownCutoff", 3));
-            Assert.True(MaxStep(d) < 60);
+            AssertSpectralSmoothed(Step(IPAlgorithms.FilterSpectralSmoothLowpass, 60, 180, f =>
+            {
+                Set(f, "numericUpDownCutoff", 3);
+                Set(f, "numericUpDownCutoffSmooth", 2);
+            }));
         }
 
         [Fact]
         public void FilterSpectralSmoothHighpassKeepsEdges()
         {
-            AssertEdgesKept(Step(IPAlgorithms.FilterSpectralSmoothHighpass, 60, 180));
+            AssertEdgesKept(Step(IPAlgorithms.FilterSpectralSmoothHighpass, 60, 180, f =>
+            {
+                Set(f, "numericUpDownCutoff", 5);
+                Set(f, "numericUpDownCutoffSmooth", 2);
+            }));
         }
 
         [Fact]
         public void EdgesCannyMarksStep()
         {
-            AssertEdgeOnly(Step(IPAlgorithms.EdgesCanny, 60, 180), 0);
+            AssertEdgeOnly(Step(IPAlgorithms.EdgesCanny, 60, 180, f =>
+            {
+                Set(f, "numericUpDownSigma", 1.5m);
+                Set(f, "numericUpDownThreshLow", 40);
+            }), 0);
         }
 
         [Fact]
         public void EdgesShenCastanMarksStep()
         {
-            AssertEdgeOnly(Step(IPAlgorithms.EdgesShenCastan, 60, 180), 0);
+            AssertEdgeOnly(Step(IPAlgorithms.EdgesShenCastan, 60, 180, f => Set(f, "numericUpDownSmooth", 0.7m)), 0);
         }
 
         [Fact]
         public void EdgesMarrHildrethMarksStep()
         {
-            AssertEdgeOnly(Step(IPAlgorithms.EdgesMarrHildreth, 60, 180), 0);
+            AssertEdgeOnly(Step(IPAlgorithms.EdgesMarrHildreth, 60, 180, f => Set(f, "numericUpDownSigma", 2.5m)), 0);
         }
 
         [Fact]
         public void EdgesRobertsMarksStep()
         {
-            AssertEdgeOnly(Step(IPAlgorithms.EdgesRoberts, 60, 180), 0);
+            byte[,] d = Step(IPAlgorithms.EdgesRoberts, 60, 100);
+            AssertEdgeOnly(d, 0);
+            // the diagonal difference 40, times the square root of 2
+            Assert.Equal(56, d[Row, DarkEdge]);
         }
 
         [Fact]
         public void EdgesPrewittMarksStep()
         {
-            AssertEdgeOnly(Step(IPAlgorithms.EdgesPrewitt, 60, 180), 0);
+            byte[,] d = Step(IPAlgorithms.EdgesPrewitt, 60, 100);
+            AssertEdgeOnly(d, 0);
+            // three differences of 40
+            Assert.Equal(120, d[Row, DarkEdge]);
         }
 
         [Fact]
         public void EdgesSobelMarksStep()
         {
-            AssertEdgeOnly(Step(IPAlgorithms.EdgesSobel, 60, 180), 0);
+            byte[,] d = Step(IPAlgorithms.EdgesSobel, 60, 100);
+            AssertEdgeOnly(d, 0);
+            // weights 1 2 1 on differences of 40
+            Assert.Equal(160, d[Row, DarkEdge]);
         }
 
         [Fact]
