@@ -1,7 +1,6 @@
 using System;
 using ImageSharp.Images;
 using ImageSharp;
-using ImageSharp.Maths;
 
 namespace ImageSharp.Filtering
 {

@@ -192,7 +192,7 @@ namespace ImageSharp.Images
                     (*pixel).R = data[i, j];
                     (*pixel).G = data[i, j];
                     (*pixel).B = data[i, j];
-                    // Opaque: the locked buffer's alpha is not set by Format32bppRgb everywhere.
+                    // Alpha is written too: under Mono the locked buffer keeps whatever alpha it had.
                     (*pixel).A = 255;
                 }
 
