@@ -280,6 +280,11 @@ namespace ImageSharp.Tests
             Assert.InRange(d[Row, DarkFlat], 59, 61);
             Assert.InRange(d[Row, BrightFlat], 179, 181);
             Assert.True(d[Row, DarkEdge] > 61 && d[Row, BrightEdge] > 181);
+
+            // a higher intensity weights the detail, not the image
+            d = Step(IPAlgorithms.FilterNonLinearUnsharpen, 60, 180, f => Set(f, "numericUpDownIntensity", 2));
+            Assert.InRange(d[Row, DarkFlat], 59, 61);
+            Assert.True(d[Row, BrightEdge] > 200);
         }
 
         [Fact]
@@ -307,11 +312,11 @@ namespace ImageSharp.Tests
         }
 
         [Fact]
-        public void FilterSpectralLaplaceRemovesOnlyTheMean()
+        public void FilterSpectralLaplaceRespondsOnlyAtTheStep()
         {
             byte[,] d = Step(IPAlgorithms.FilterSpectralLaplace, 60, 180);
-            Assert.True(d[Row, DarkFlat] < 60);
-            Assert.InRange(d[Row, BrightFlat] - d[Row, DarkFlat], 119, 121);
+            Assert.True(d[Row, DarkFlat] < 5 && d[Row, BrightFlat] < 5);
+            Assert.True(d[Row, DarkEdge] > 150 && d[Row, BrightEdge] > 150);
         }
 
         [Fact]
@@ -362,6 +367,12 @@ namespace ImageSharp.Tests
                 Set(f, "numericUpDownCutoff", 3);
                 Set(f, "numericUpDownCutoffSmooth", 2);
             }));
+            // no ramp: a sharp cutoff
+            AssertSpectralSmoothed(Step(IPAlgorithms.FilterSpectralSmoothLowpass, 60, 180, f =>
+            {
+                Set(f, "numericUpDownCutoff", 3);
+                Set(f, "numericUpDownCutoffSmooth", 0);
+            }));
         }
 
         [Fact]
@@ -371,6 +382,11 @@ namespace ImageSharp.Tests
             {
                 Set(f, "numericUpDownCutoff", 5);
                 Set(f, "numericUpDownCutoffSmooth", 2);
+            }));
+            AssertEdgesKept(Step(IPAlgorithms.FilterSpectralSmoothHighpass, 60, 180, f =>
+            {
+                Set(f, "numericUpDownCutoff", 5);
+                Set(f, "numericUpDownCutoffSmooth", 0);
             }));
         }
 
@@ -382,6 +398,12 @@ namespace ImageSharp.Tests
                 Set(f, "numericUpDownSigma", 1.5m);
                 Set(f, "numericUpDownThreshLow", 40);
             }), 0);
+
+            // the gradient alone: a strong step saturates at the border rows too
+            byte[,] d = Step(IPAlgorithms.EdgesCanny, 0, 255, f =>
+                ((CheckBox)f.Controls.Find("checkBoxGradOnly", true)[0]).Checked = true);
+            Assert.Equal(255, d[Row, BrightEdge]);
+            Assert.Equal(255, d[0, DarkEdge]);
         }
 
         [Fact]
@@ -393,7 +415,11 @@ namespace ImageSharp.Tests
         [Fact]
         public void EdgesMarrHildrethMarksStep()
         {
-            AssertEdgeOnly(Step(IPAlgorithms.EdgesMarrHildreth, 60, 180, f => Set(f, "numericUpDownSigma", 2.5m)), 0);
+            byte[,] d = Step(IPAlgorithms.EdgesMarrHildreth, 60, 180, f => Set(f, "numericUpDownSigma", 2.5m));
+            AssertEdgeOnly(d, 0);
+            // no frame around the image
+            Assert.Equal(0, d[0, DarkFlat]);
+            Assert.Equal(0, d[Row, 39]);
         }
 
         [Fact]

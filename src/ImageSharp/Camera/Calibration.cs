@@ -253,8 +253,8 @@ namespace ImageSharp.Camera
 									double pointImgX = MathCalc.ParseDouble(attribImg_X.Value);
 									double pointImgY = MathCalc.ParseDouble(attribImg_Y.Value);
 
-									if (pointWorldX == double.NaN || pointWorldY == double.NaN ||
-										pointWorldZ == double.NaN || pointImgX == double.NaN || pointImgY == double.NaN) 
+									if (double.IsNaN(pointWorldX) || double.IsNaN(pointWorldY) ||
+										double.IsNaN(pointWorldZ) || double.IsNaN(pointImgX) || double.IsNaN(pointImgY)) 
 									{
 										throw new Exception("Eine ausgelesene Punktkoordinate konnte nicht in double umgewandelt werden.");
 									}

@@ -43,7 +43,7 @@ namespace ImageSharp.Filtering
             // The detail mask is the original minus its Gaussian blur; the mask is then added
             // back, weighted by intensity.
             ImageGray mask = Arithmetics.Sub(img, smooth);
-            ImageGray focus = Arithmetics.Add(mask, img, 1, intensity);
+            ImageGray focus = Arithmetics.Add(mask, img, intensity, 1);
             img.Data = focus.Data;
         }
     }

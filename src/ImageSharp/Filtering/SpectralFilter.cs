@@ -55,15 +55,11 @@ namespace ImageSharp.Filtering
                 for(int k=0;k<img.Width;k++)
                 {
                     int l = k - (img.Width/2);
-                    // Multiplier is -4*pi^2*(l^2+j^2), the spectral form of the Laplacian.
+                    // Multiplier is -4*pi^2*(u^2+v^2), the spectral form of the Laplacian, with the
+                    // frequencies u = l/Width and v = j/Height in cycles per pixel.
                     double d = 4.0 * Math.PI * Math.PI;
-                    double d1 = l * l + j * j;                   
+                    double d1 = (double)l * l / (img.Width * img.Width) + (double)j * j / (img.Height * img.Height);
                     float f = (float)(-d * d1);
-                    // Any magnitude above 1 is replaced by +1, so every bin except the centre
-                    // (where f is 0) is left unchanged in sign and size; only the DC term is
-                    // removed.
-                    if (Math.Abs(f) > 1.0F)
-                        f = 1.0F;
                     img.Data[i,k] = img.Data[i, k] * f;
                 }            
             }
@@ -194,14 +190,14 @@ namespace ImageSharp.Filtering
                 {
                     int l = k - (img.Width / 2);
                     int dist = (int)Math.Sqrt(l * l + j * j);
-                    // With omega 0 the ramp branch is reached only at dist == cutoff, where the
-                    // division gives 0/0 = NaN.
-                    if (dist < cutoff - omega)
+                    // The ramp's ends belong to the outer branches, which give the same gains
+                    // there, so omega 0 never reaches the ramp's division by zero.
+                    if (dist <= cutoff - omega)
                     {
                         img.Data[i, k].Re *= 1.0F;
                         img.Data[i, k].Im *= 1.0F;
                     }
-                    else if (dist > cutoff + omega)
+                    else if (dist >= cutoff + omega)
                     {
                         img.Data[i, k].Re = 0.0F;
                         img.Data[i, k].Im = 0.0F;
@@ -235,8 +231,8 @@ namespace ImageSharp.Filtering
 
         /// <summary>
         /// Mirror of the smooth lowpass: stops radii below cutoff-omega, passes those above
-        /// cutoff+omega, and has gain 0.5 at dist = cutoff; omega 0 likewise produces NaN at dist
-        /// == cutoff.
+        /// cutoff+omega, and has gain 0.5 at dist = cutoff; omega 0 likewise stops dist == cutoff
+        /// without the ramp.
         /// </summary>
         protected override void applyFilter(ImageComplex img)
         {
@@ -247,12 +243,12 @@ namespace ImageSharp.Filtering
                 {
                     int l = k - (img.Width / 2);
                     int dist = (int)Math.Sqrt(l * l + j * j);
-                    if (dist < cutoff - omega)
+                    if (dist <= cutoff - omega)
                     {
                         img.Data[i, k].Re = 0.0F;
                         img.Data[i, k].Im = 0.0F;
                     }
-                    else if (dist > cutoff + omega)
+                    else if (dist >= cutoff + omega)
                     {
                         img.Data[i, k].Re *= 1.0F;
                         img.Data[i, k].Im *= 1.0F;

@@ -58,7 +58,9 @@ namespace ImageSharp.GrayValueTransforms
             else
             {
                 // When both points have the same X, every value in the middle branch equals that
-                // X, so a is computed from a division by zero.
+                // X, and the line through p2 gives p2.Y for it without dividing by zero.
+                if (p2.X == p1.X)
+                    return (byte)p2.Y;
                 double a = (p2.Y - (double)p1.Y) / (p2.X - p1.X);
                 return (byte)(a * pxValue + p2.Y - a * p2.X);
             }

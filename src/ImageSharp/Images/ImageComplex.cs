@@ -171,6 +171,8 @@ namespace ImageSharp.Images
                     pixel->R = val;
                     pixel->G = val;
                     pixel->B = val;
+                    // Alpha is written too: under Mono the locked buffer keeps whatever alpha it had.
+                    pixel->A = 255;
                 }
             }
 
@@ -292,6 +294,9 @@ namespace ImageSharp.Images
             data = (Complex[,])curr.data.Clone();
             height = curr.height;
             width = curr.width;
+            heightOrg = curr.heightOrg;
+            widthOrg = curr.widthOrg;
+            fmode = curr.fmode;
         }
     }
 }

@@ -18,7 +18,7 @@ namespace ImageSharp.Maths
 		/// </summary>
 		public float Magnitude { get { return (float)Math.Sqrt((Re * Re) + (Im * Im)); } }
 
-		public float Phase { get { return (float)Math.Atan(Im / Re); } }
+		public float Phase { get { return (float)Math.Atan2(Im, Re); } }
 
 		/// <summary>
 		/// Skips the square root, so it is cheaper when only relative size matters: 3+4i gives 25.
@@ -73,7 +73,7 @@ namespace ImageSharp.Maths
 
 		public static Complex operator +(Complex a, int b)
 		{
-			return new Complex(a.Re + b, a.Im + b);
+			return new Complex(a.Re + b, a.Im);
 		}
 
 		public static Complex operator +(int a, Complex b)
@@ -83,12 +83,12 @@ namespace ImageSharp.Maths
 
 		public static Complex operator -(Complex a, int b)
 		{
-			return new Complex(a.Re - b, a.Im - b);
+			return new Complex(a.Re - b, a.Im);
 		}
 
 		public static Complex operator -(int a, Complex b)
 		{
-			return new Complex(a - b.Re, a - b.Im);
+			return new Complex(a - b.Re, -b.Im);
 		}
 
 		public static Complex operator *(Complex a, int b)
@@ -111,15 +111,12 @@ namespace ImageSharp.Maths
 
 		public static Complex operator /(int a, Complex b)
 		{
-			if (b.Re == 0 || b.Im == 0)
-				throw new DivideByZeroException();
-
-			return new Complex(a / b.Re, a / b.Im);
+			return new Complex(a, 0) / b;
 		}
 
 		public static Complex operator +(Complex a, float b)
 		{
-			return new Complex(a.Re + b, a.Im + b);
+			return new Complex(a.Re + b, a.Im);
 		}
 
 		public static Complex operator +(float a, Complex b)
@@ -129,12 +126,12 @@ namespace ImageSharp.Maths
 
 		public static Complex operator -(Complex a, float b)
 		{
-			return new Complex(a.Re - b, a.Im - b);
+			return new Complex(a.Re - b, a.Im);
 		}
 
 		public static Complex operator -(float a, Complex b)
 		{
-			return new Complex(a - b.Re, a - b.Im);
+			return new Complex(a - b.Re, -b.Im);
 		}
 
 		public static Complex operator *(Complex a, float b)
@@ -157,10 +154,7 @@ namespace ImageSharp.Maths
 
 		public static Complex operator /(float a, Complex b)
 		{
-			if (b.Re == 0 || b.Im == 0)
-				throw new DivideByZeroException();
-			
-            return new Complex(a / b.Re, a / b.Im);
+			return new Complex(a, 0) / b;
 		}
 
 		public override string ToString()

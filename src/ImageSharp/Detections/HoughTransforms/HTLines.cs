@@ -159,7 +159,8 @@ namespace ImageSharp.Detections.HoughTransforms
         /// <returns>The accumulator, each point has line length and amount.</returns>
         public accuElem[,] GetOriginalHoughAccu()
         {
-            maxNormedAccuVal = 0.0;
+            // Cleared first, so votes from an earlier call do not add up.
+            clearAccus();
             for (int y = 0; y < img.Height; y++)
             {
                 for (int x = 0; x < img.Width; x++)
@@ -467,8 +468,8 @@ namespace ImageSharp.Detections.HoughTransforms
             originPoint.X = originPoint.X - xCenter;
             originPoint.Y = originPoint.Y - yCenter;
             double radiusValue = originPoint.X * Math.Cos(line.Angle) + originPoint.Y * Math.Sin(line.Angle);
-            // The index is truncated here, while voting rounds it.
-            return (int)(radiusValue / stepRadius + rSteps / 2.0);
+            // Rounded the same way as in voting, so the lookup reads the cell that got the vote.
+            return (int)(Math.Round(radiusValue / stepRadius) + rSteps / 2.0);
         }
 
 

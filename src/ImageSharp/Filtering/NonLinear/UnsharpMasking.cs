@@ -6,8 +6,7 @@ namespace ImageSharp.Filtering.NonLinear
 {
     /// <summary>
     /// Sharpens by combining the image with its high-pass part, which is the image minus its
-    /// Gaussian blur. intensity is passed as the last weight to Arithmetics.Add. The result
-    /// replaces img.Data.
+    /// Gaussian blur, weighted by intensity. The result replaces img.Data.
     /// </summary>
     internal class UnsharpMasking : NonLinearFilter, IGrayImgApplicable
     {
@@ -31,7 +30,7 @@ namespace ImageSharp.Filtering.NonLinear
             ImageGray highPassFilteredImg = Arithmetics.Sub( img, blurredImg );
 
             // obtain sharpened image
-            ImageGray sharpenedImg = Arithmetics.Add( highPassFilteredImg, img, 1, intensity );
+            ImageGray sharpenedImg = Arithmetics.Add( highPassFilteredImg, img, intensity, 1 );
 
             // Assigned last because the subtraction and the addition above still read the
             // unchanged img.Data.

@@ -32,12 +32,12 @@ namespace ImageSharp.Filtering.Spectral
 				{
 					int FreqX = u - img.Width / 2;
 					int freq = (int)Math.Sqrt(FreqX * FreqX + FreqY * FreqY);
-					if (freq < cutoff - omega)
+					if (freq <= cutoff - omega)
 					{
 						img.Data[v, u].Re = (img.Data[v, u].Re * 1.0f);
 						img.Data[v, u].Im = (img.Data[v, u].Im * 1.0f);
 					}
-					else if (freq > cutoff + omega)
+					else if (freq >= cutoff + omega)
 					{
 						img.Data[v, u].Re = 0;
 						img.Data[v, u].Im = 0;

@@ -79,13 +79,10 @@ namespace ImageSharp.Filtering.Spectral
                     int x = c - img.Width / 2;
 
                     var coef = 4 * Math.PI * Math.PI;
-                    var distSq = x * x + y * y;
+                    // u and v are x and y in cycles per pixel: x / Width and y / Height.
+                    var distSq = (double)x * x / (img.Width * img.Width) + (double)y * y / (img.Height * img.Height);
 
                     var filter = (float)(-coef * distSq);
-                    // coef is about 39.48, so every point except the centre exceeds 1 and is set
-                    // to 1. The result zeroes only the centre value and passes the rest unchanged.
-                    if (Math.Abs(filter) > 1)
-                        filter = 1;
 
                     img.Data[r, c] = img.Data[r, c] * filter;
                 }

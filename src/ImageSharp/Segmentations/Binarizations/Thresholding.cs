@@ -143,6 +143,8 @@ namespace ImageSharp.Segmentations.Binarizations
         #endregion
         public void Apply( ImageGray img )
         {
+            // the signs are read from a copy, since img is overwritten with the result as it goes
+            byte[,] data = (byte[,])img.Data.Clone();
 
             for ( int row = 0; row < img.Height; row++ )
             {
@@ -154,9 +156,9 @@ namespace ImageSharp.Segmentations.Binarizations
                     // instead. The image needs at least two columns and two rows.
                     int down = ( row == img.Height - 1 ) ? row - 1 : row + 1;
                     // calculte signums
-                    int sgnValue = MathCalc.SignOwn( img.Data[row, col] - threshold );
-                    int sgnLeft = MathCalc.SignOwn( img.Data[row, left] - threshold );
-                    int sgnDown = MathCalc.SignOwn( img.Data[down, col] - threshold );
+                    int sgnValue = MathCalc.SignOwn( data[row, col] - threshold );
+                    int sgnLeft = MathCalc.SignOwn( data[row, left] - threshold );
+                    int sgnDown = MathCalc.SignOwn( data[down, col] - threshold );
 
                     // output result - check for zero crossing
                     byte newValue = 255;

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 
 using ImageSharp.Images;
 
@@ -116,17 +118,16 @@ namespace ImageSharp.Detections.EdgeDetectors.Optimal
                 {
                     // An L1 norm (|dx| + |dy|), not the Euclidean length.
                     mean = norm(dx[i, j], dy[i, j]);
-                    // The cast wraps rather than clamps: a scaled value of 300 is stored as 44.
-                    // Non-max suppression then overwrites every interior pixel with a clamped
-                    // value.
-                    mag[i, j] = (byte)(mean * MAG_SCALE);
+                    // Clamped like in non_max_suppress, which overwrites every interior pixel; the
+                    // one-pixel border keeps this value.
+                    mag[i, j] = (byte)Math.Min(255, mean * MAG_SCALE);
                 }
             }
 
             // thin edges with non-max suppression direction of gradient is either 0, 45, 90 or -45 degrees.
             non_max_suppress(dx, dy, mag);
 
-            // Public callers get the suppressed magnitude, not the wrapped pre-suppression value.
+            // Public callers get the suppressed magnitude, not the pre-suppression value.
             gradMag = mag;
 
             // Gradient-only mode writes the thinned magnitude into the image and skips
@@ -345,7 +346,6 @@ namespace ImageSharp.Detections.EdgeDetectors.Optimal
                     if (mmag > tempsin * tmagSE + (tempcos - tempsin) * tmagS &&
                         mmag > tempsin * tmagNW + (tempcos - tempsin) * tmagN)
                     {
-                        // Clamped to 255 here, unlike the wrapping cast in Apply.
                         mag[i, j] = (byte)Math.Min(255, mmag * MAG_SCALE);
                         gradOri[i, j] = (float)Math.Atan2(dym, dxm);
                     }
@@ -379,7 +379,7 @@ namespace ImageSharp.Detections.EdgeDetectors.Optimal
                 estimate_thresh(mag, out thresholdLow, out thresholdHigh);
             }
             
-            // recursively trace all pixels with mag > t_high
+            // trace from all pixels with mag >= t_high
             for (int i = 0; i < img.Height; i++)
             {
                 for (int j = 0; j < img.Width; j++)
@@ -401,32 +401,30 @@ namespace ImageSharp.Detections.EdgeDetectors.Optimal
         //      mag: magnitude image
         private bool trace_lowthresh(int i, int j, byte threshLow, ImageGray img, byte[,] mag)
         {
-            // Each pixel is marked only once, which bounds the recursion. Recursion depth can
-            // still reach the size of one connected region.
+            // Each pixel is marked only once. The pixels whose neighbours are still to be looked
+            // at wait on a stack instead of the call stack, so a long region cannot overflow it.
             if (img.Data[i, j] == 0)                               // we did not touch this pixel yet!
             {                 // hence we enter a region emanating from 'edge'
                 img.Data[i, j] = 255;                           // mark as traced		
 
-                bool found = false;
-                for (int k = -1; k <= 1; k++)
+                Stack<Point> open = new Stack<Point>();
+                open.Push(new Point(j, i));
+                while (open.Count > 0)
                 {
-                    for (int l = -1; l <= 1; l++)
+                    Point p = open.Pop();
+                    for (int k = -1; k <= 1; k++)
                     {
-                        if (k != 0 || l != 0)
+                        for (int l = -1; l <= 1; l++)
                         {
-                            if (indexInRange(mag, i + k, j + l) && mag[i + k, j + l] >= threshLow
-                                && trace_lowthresh(i + k, j + l, threshLow, img, mag))
+                            // every neighbour above the low threshold is traced, not only the first
+                            if ((k != 0 || l != 0) && indexInRange(mag, p.Y + k, p.X + l)
+                                && mag[p.Y + k, p.X + l] >= threshLow && img.Data[p.Y + k, p.X + l] == 0)
                             {
-                                found = true;
-                                // The loops stop after the first neighbour that starts a new
-                                // trace. Further unvisited neighbours are reached only from other
-                                // seeds or paths.
-                                break;
+                                img.Data[p.Y + k, p.X + l] = 255;
+                                open.Push(new Point(p.X + l, p.Y + k));
                             }
                         }
                     }
-                    if (found)
-                        break;
                 }
 
                 return true;

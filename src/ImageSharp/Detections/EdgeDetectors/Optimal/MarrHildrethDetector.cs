@@ -178,8 +178,9 @@ namespace ImageSharp.Detections.EdgeDetectors.Optimal
         // =========================================
         private void zero_cross(float[,] lapImg, ImageGray img)
         {
-            // The one-pixel border is never written and keeps its input values, so the AND in
-            // Apply can mark it.
+            // The one-pixel border has no neighbours on all sides and is cleared, so the AND in
+            // Apply never marks it.
+            Array.Clear(img.Data, 0, img.Data.Length);
             for (int i = 1; i < img.Height - 1; i++)
             {
                 for (int j = 1; j < img.Width - 1; j++)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 using ImageSharp.Filtering.NonLinear;
 using ImageSharp.Images;
@@ -193,7 +194,7 @@ namespace ImageSharp.Detections.EdgeDetectors.Optimal
         /// </summary>
         // i	- row
         // j	- col
-        // level	- level of recursion
+        // level	- depth of the trace
         // threshLow - low threshold
         // grad		- grad image
         // edges	- thinned edges
@@ -212,26 +213,43 @@ namespace ImageSharp.Detections.EdgeDetectors.Optimal
             if (grad[i, j] == 0)
                 return 0; // at boundary, inside
 
-            // A pixel at or below the low threshold is still visited and recursed through, so
+            // A pixel at or below the low threshold is still visited and traced through, so
             // tracing can pass over weak pixels.
             edges[i, j] = (byte)((grad[i, j] * threshFac > threshLow) ? 1 : byte.MaxValue);
 
-            int keep = 0;
+            // The neighbours in the order they are traced: up, down, right-up, right, right-down,
+            // left-down, left, left-up.
+            int[] di = { 0, 0, 1, 1, 1, -1, -1, -1 };
+            int[] dj = { 1, -1, 1, 0, -1, -1, 0, 1 };
 
-            keep |= markConnected(i, j + 1, level + 1, threshLow, grad, edges);		// up
-            keep |= markConnected(i, j - 1, level + 1, threshLow, grad, edges);		// down
-            keep |= markConnected(i + 1, j + 1, level + 1, threshLow, grad, edges);	// right-up
-            keep |= markConnected(i + 1, j, level + 1, threshLow, grad, edges);		// right
-            keep |= markConnected(i + 1, j - 1, level + 1, threshLow, grad, edges);	// right-down
-            keep |= markConnected(i - 1, j - 1, level + 1, threshLow, grad, edges);	// left-down
-            keep |= markConnected(i - 1, j, level + 1, threshLow, grad, edges);		// left
-            keep |= markConnected(i - 1, j + 1, level + 1, threshLow, grad, edges);	// left-up
-
-            // With thinning factor n > 1, a pixel kept at a depth that is not a multiple of n is
-            // demoted to rejected. With n = 1, no pixel is ever demoted.
-            if ((keep > 0) && (level > 0) && (thinningFactor > 0) && ((level % thinningFactor) != 0))
+            // The pixels being traced wait on a stack instead of the call stack, so a long chain
+            // cannot overflow it. Each entry: row, col, level, next neighbour, keep.
+            Stack<int[]> trace = new Stack<int[]>();
+            trace.Push(new int[] { i, j, level, 0, 0 });
+            while (trace.Count > 0)
             {
-                edges[i, j] = byte.MaxValue;
+                int[] p = trace.Peek();
+                if (p[3] < 8)
+                {
+                    int r = p[0] + di[p[3]], c = p[1] + dj[p[3]];
+                    p[3]++;
+                    // same stops as for the first pixel: outside, already done, or no gradient
+                    if (r < height && r >= 0 && c < width && c >= 0 && edges[r, c] == 0 && grad[r, c] != 0)
+                    {
+                        edges[r, c] = (byte)((grad[r, c] * threshFac > threshLow) ? 1 : byte.MaxValue);
+                        p[4] = 1;
+                        trace.Push(new int[] { r, c, p[2] + 1, 0, 0 });
+                    }
+                    continue;
+                }
+                trace.Pop();
+
+                // With thinning factor n > 1, a pixel kept at a depth that is not a multiple of n
+                // is demoted to rejected. With n = 1, no pixel is ever demoted.
+                if ((p[4] > 0) && (p[2] > 0) && (thinningFactor > 0) && ((p[2] % thinningFactor) != 0))
+                {
+                    edges[p[0], p[1]] = byte.MaxValue;
+                }
             }
 
             return 1;
