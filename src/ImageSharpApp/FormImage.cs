@@ -149,8 +149,10 @@ namespace ImageSharpApp
         public void ShowImage()
         {
             // Converts the image to a new bitmap on every call, so call this again after any
-            // change to img.
+            // change to img. The bitmap shown before is released.
+            Image shown = imageBox.Image;
             imageBox.Image = img.ToBitmap();
+            shown?.Dispose();
         }
 
 

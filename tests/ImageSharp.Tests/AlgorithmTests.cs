@@ -85,6 +85,30 @@ namespace ImageSharp.Tests
         }
 
         [Fact]
+        public void GeoSeamCarvingKeepsTheAspectRatioWithinTheOtherSidesRange()
+        {
+            // the shorter side's slider starts at a higher percent (100 / 24 = 4) than the longer
+            // side's (100 / 40 = 2); at 2 percent both sides go to their smallest size, 1 pixel
+            void Tick(Form f) => ((CheckBox)f.Controls.Find("checkBoxAspectRatio", true)[0]).Checked = true;
+            Action<Form> slider(string name) => f => { Tick(f); ((TrackBar)f.Controls.Find(name, true)[0]).Value = 2; };
+            Action<Form> box(string name) => f => { Tick(f); Set(f, name, 1); };
+            foreach (var run in new[]
+            {
+                (new Bitmap(40, 24), slider("trackBarWidth")),
+                (new Bitmap(40, 24), box("numericUpDownWidth")),
+                (new Bitmap(24, 40), slider("trackBarHeight")),
+                (new Bitmap(24, 40), box("numericUpDownHeight")),
+                // ticked last, after the width was set
+                (new Bitmap(40, 24), f => { Set(f, "numericUpDownWidth", 1); Tick(f); }),
+            })
+            {
+                FormImage form = Window(run.Item1);
+                Assert.True(WithDialog("buttonOK", run.Item2, () => form.Controller.Process(IPAlgorithms.GeoSeamCarving)));
+                Assert.Equal(new Size(1, 1), new Size(form.Img.Width, form.Img.Height));
+            }
+        }
+
+        [Fact]
         public void GrayContrastAdaptStretchesToFullRange()
         {
             byte[,] d = Step(IPAlgorithms.GrayContrastAdapt, 100, 110);
@@ -118,11 +142,11 @@ namespace ImageSharp.Tests
         }
 
         [Fact]
-        public void GrayFunctionApplicationWithoutFunctionLeavesImage()
+        public void GrayFunctionApplicationAppliesFallingCurve()
         {
-            FormImage form = Window(UI.Step(60, 180));
-            byte[,] d = Run(form, IPAlgorithms.GrayFunctionApplication);
-            Assert.Equal(Before(form), d);
+            byte[,] d = Step(IPAlgorithms.GrayFunctionApplication, 60, 180);
+            Assert.Equal(255 - 60 * 60 / 256, d[Row, DarkFlat]);
+            Assert.Equal(255 - 180 * 180 / 256, d[Row, BrightFlat]);
         }
 
         [Fact]

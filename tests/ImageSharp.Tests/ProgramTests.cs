@@ -155,6 +155,22 @@ namespace ImageSharp.Tests
         }
 
         [Fact]
+        public void CancelledDialogLeavesItsParametersForTheNextRun()
+        {
+            FormImage form = Window(UI.Step(60, 180));
+            foreach (var (algo, field) in new[] { (IPAlgorithms.EdgesShenCastan, "numericUpDownThreshLow"), (IPAlgorithms.GrayContrastAdapt, "numericUpDownPercLow") })
+            {
+                decimal first = 0, afterCancel = 0, afterOK = 0;
+                WithDialog("buttonCancel", f => { first = Get(f, field); Set(f, field, first + 5); }, () => form.Controller.Process(algo));
+                WithDialog("buttonOK", f => { afterCancel = Get(f, field); Set(f, field, first + 5); }, () => form.Controller.Process(algo));
+                WithDialog("buttonCancel", f => afterOK = Get(f, field), () => form.Controller.Process(algo));
+
+                Assert.Equal(first, afterCancel);
+                Assert.Equal(first + 5, afterOK);
+            }
+        }
+
+        [Fact]
         public void UndoRedoWalkHistoryAndNewRunCutsRedoStates()
         {
             FormImage form = Window(UI.Step(60, 180));

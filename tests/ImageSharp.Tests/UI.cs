@@ -69,6 +69,12 @@ namespace ImageSharp.Tests
             return ((ImageGray)form.ImgList[form.ImgList.Count - 1]).Data;
         }
 
+        /// <summary>The value a numeric field of a dialog shows.</summary>
+        public static decimal Get(Form dialog, string name)
+        {
+            return ((NumericUpDown)dialog.Controls.Find(name, true)[0]).Value;
+        }
+
         /// <summary>Sets a numeric field of a dialog as the user types it.</summary>
         public static void Set(Form dialog, string name, decimal value)
         {
@@ -76,21 +82,29 @@ namespace ImageSharp.Tests
         }
 
         /// <summary>
-        /// Runs the action; a dialog it opens is closed through its button of the given name.
+        /// Runs the action; a dialog it opens is closed through its button of the given name. An
+        /// exception thrown by the edit is thrown again once the action returns.
         /// </summary>
         public static T WithDialog<T>(string button, Action<Form> edit, Func<T> action)
         {
+            Exception error = null;
             Timer timer = new Timer { Interval = 20 };
             timer.Tick += (s, e) =>
             {
                 Form open = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Controls.Find(button, true).Length > 0);
                 if (open == null) return;
                 timer.Stop();
-                edit?.Invoke(open);
+                try { edit?.Invoke(open); }
+                catch (Exception ex) { error = ex; }
                 ((Button)open.Controls.Find(button, true)[0]).PerformClick();
             };
             timer.Start();
-            try { return action(); }
+            try
+            {
+                T result = action();
+                if (error != null) throw error;
+                return result;
+            }
             finally { timer.Stop(); timer.Dispose(); }
         }
     }

@@ -15,5 +15,13 @@ namespace ImageSharpApp.AlgProcessor
         public byte ThreshHigh = 100;
         public FloatRange SigmaRange = new FloatRange(0, 20);
         public ByteRange GrayRange = new ByteRange(0, 255);
+
+        /// <summary>
+        /// A copy for a dialog to edit, so that Cancel leaves these values as they are.
+        /// </summary>
+        public EdgesCannyParams Copy()
+        {
+            return (EdgesCannyParams)MemberwiseClone();
+        }
     }
 }

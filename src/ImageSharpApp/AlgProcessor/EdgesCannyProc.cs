@@ -19,6 +19,7 @@ namespace ImageSharpApp.AlgProcessor
             EdgesCannyForm f = new EdgesCannyForm(pars);
             if (f.ShowDialog() == DialogResult.OK)
             {
+                pars = f.Params;
                 byte ti = pars.ThreshLow, ta = pars.ThreshHigh;
                 // With automatic thresholds, low = 1 and high = 0 are passed, a pair with low
                 // above high that the detector receives in place of the user thresholds.

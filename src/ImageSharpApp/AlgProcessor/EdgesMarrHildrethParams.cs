@@ -9,5 +9,13 @@ namespace ImageSharpApp.AlgProcessor
         /// </summary>
         public double Sigma = 2.0;
         public DoubleRange SigmaRange = new DoubleRange(0, 20);
+
+        /// <summary>
+        /// A copy for a dialog to edit, so that Cancel leaves these values as they are.
+        /// </summary>
+        public EdgesMarrHildrethParams Copy()
+        {
+            return (EdgesMarrHildrethParams)MemberwiseClone();
+        }
     }
 }

@@ -18,6 +18,7 @@ namespace ImageSharpApp.AlgProcessor
             EdgesMarrHildrethForm f = new EdgesMarrHildrethForm(pars);
             if (f.ShowDialog() == DialogResult.OK)
             {
+                pars = f.Params;
                 // The sigma is narrowed to float for the detector, so precision beyond float is
                 // lost.
                 img.Apply(new MarrHildrethDetector((float)pars.Sigma));

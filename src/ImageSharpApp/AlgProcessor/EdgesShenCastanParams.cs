@@ -17,5 +17,13 @@ namespace ImageSharpApp.AlgProcessor
         public ByteRange GrayRange = new ByteRange(0, 255);
         public IntRange WindowRange = new IntRange(2, 20);
         public IntRange ThinRange = new IntRange(1, 10);
+
+        /// <summary>
+        /// A copy for a dialog to edit, so that Cancel leaves these values as they are.
+        /// </summary>
+        public EdgesShenCastanParams Copy()
+        {
+            return (EdgesShenCastanParams)MemberwiseClone();
+        }
     }
 }

@@ -18,6 +18,7 @@ namespace ImageSharpApp.AlgProcessor
             EdgesShenCastanForm f = new EdgesShenCastanForm(pars);
             if (f.ShowDialog() == DialogResult.OK)
             {
+                pars = f.Params;
                 // Every dialog value is forwarded as is; this class does no validation.
                 img.Apply(new ShenCastanDetector(
                     pars.SmoothFac, pars.ThreshLow, pars.ThreshHigh, pars.WinWidth, pars.ThinFactor

@@ -35,6 +35,7 @@ namespace ImageSharpApp.AlgProcessor
             FilterAdapGaussForm form = new FilterAdapGaussForm(pars);
             if (form.ShowDialog() == DialogResult.OK)
             {
+                pars = form.Params;
                 // Sigma comes from the dialog; cancelling leaves the image unchanged.
                 img.Apply(new AdaptiveGaussFilter(pars.Sigma));
                 return true;

@@ -9,5 +9,13 @@ namespace ImageSharpApp.AlgProcessor
         /// </summary>
         public float SmoothingFactor = 0.5f;
         public FloatRange SmoothingRange = new FloatRange(0, 1);
+
+        /// <summary>
+        /// A copy for a dialog to edit, so that Cancel leaves these values as they are.
+        /// </summary>
+        public FilterNonLinISEFParams Copy()
+        {
+            return (FilterNonLinISEFParams)MemberwiseClone();
+        }
     }
 }

@@ -11,5 +11,13 @@ namespace ImageSharpApp.AlgProcessor
         public double Intensity = 2.0;
         public DoubleRange SigmaRange = new DoubleRange(0, 20);
         public DoubleRange IntensityRange = new DoubleRange(0, 10);
+
+        /// <summary>
+        /// A copy for a dialog to edit, so that Cancel leaves these values as they are.
+        /// </summary>
+        public FilterNonLinUnsharpParams Copy()
+        {
+            return (FilterNonLinUnsharpParams)MemberwiseClone();
+        }
     }
 }

@@ -42,6 +42,7 @@ namespace ImageSharpApp.AlgProcessor
             FilterNonLinUnsharpForm form = new FilterNonLinUnsharpForm(pars);
             if (form.ShowDialog() == DialogResult.OK)
             {
+                pars = form.Params;
                 // Both sigma and intensity come from the dialog and are applied only on OK.
                 img.Apply(new UnsharpMasking(pars.Sigma, pars.Intensity));
                 return true;
@@ -72,6 +73,7 @@ namespace ImageSharpApp.AlgProcessor
             FilterNonLinISEFForm form = new FilterNonLinISEFForm(pars);
             if (form.ShowDialog() == DialogResult.OK)
             {
+                pars = form.Params;
                 // The smoothing factor comes from the dialog; cancelling returns false.
                 img.Apply(new ISEFFilter(pars.SmoothingFactor));
                 return true;
@@ -99,6 +101,7 @@ namespace ImageSharpApp.AlgProcessor
             FilterNonLinHighboostForm form = new FilterNonLinHighboostForm(pars);
             if (form.ShowDialog() == DialogResult.OK)
             {
+                pars = form.Params;
                 // Sigma comes from the dialog; applied only on OK.
                 img.Apply(new HighboostFilter(pars.Sigma));
                 return true;

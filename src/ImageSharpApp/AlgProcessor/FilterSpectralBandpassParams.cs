@@ -33,6 +33,14 @@ namespace ImageSharpApp.AlgProcessor
             MaxRange = new IntRange(0, n);
         }
 
+        /// <summary>
+        /// A copy for a dialog to edit, so that Cancel leaves these values as they are.
+        /// </summary>
+        public FilterSpectralBandpassParams Copy()
+        {
+            return (FilterSpectralBandpassParams)MemberwiseClone();
+        }
+
         #endregion Methods
     }
 }

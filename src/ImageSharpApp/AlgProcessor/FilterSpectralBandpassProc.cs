@@ -21,6 +21,7 @@ namespace ImageSharpApp.AlgProcessor
             FilterSpectralBandpassForm form = new FilterSpectralBandpassForm(pars);
             if (form.ShowDialog() == DialogResult.OK)
             {
+                pars = form.Params;
                 img.Apply(new BandpassSpectral(pars.Min, pars.Max));
                 return true;
             }

@@ -29,6 +29,14 @@ namespace ImageSharpApp.AlgProcessor
             CutoffRange = new IntRange(0, n);
         }
 
+        /// <summary>
+        /// A copy for a dialog to edit, so that Cancel leaves these values as they are.
+        /// </summary>
+        public FilterSpectralHighpassParams Copy()
+        {
+            return (FilterSpectralHighpassParams)MemberwiseClone();
+        }
+
         #endregion Methods
     }
 }

@@ -20,6 +20,7 @@ namespace ImageSharpApp.AlgProcessor
             FilterSpectralHighpassForm form = new FilterSpectralHighpassForm(pars);
             if (form.ShowDialog() == DialogResult.OK)
             {
+                pars = form.Params;
                 img.Apply(new HighpassSpectral(pars.Cutoff));
                 return true;
             }

@@ -18,6 +18,7 @@ namespace ImageSharpApp.AlgProcessor
             FilterSpectralLoGForm form = new FilterSpectralLoGForm(pars);
             if (form.ShowDialog() == DialogResult.OK)
             {
+                pars = form.Params;
                 // Sigma comes from the dialog and is kept in the field for the next call.
                 img.Apply(new LaplacianOfGaussianSpectral(pars.Sigma));
                 return true;

@@ -21,6 +21,7 @@ namespace ImageSharpApp.AlgProcessor
             FilterSpectralLowpassForm form = new FilterSpectralLowpassForm(pars);
             if (form.ShowDialog() == DialogResult.OK)
             {
+                pars = form.Params;
                 img.Apply(new LowpassSpectral(pars.Cutoff));
                 return true;
             }

@@ -38,6 +38,14 @@ namespace ImageSharpApp.AlgProcessor
             Omega2Range = new IntRange(0, n / 2);
         }
 
+        /// <summary>
+        /// A copy for a dialog to edit, so that Cancel leaves these values as they are.
+        /// </summary>
+        public FilterSpectralSmoothBandpassParams Copy()
+        {
+            return (FilterSpectralSmoothBandpassParams)MemberwiseClone();
+        }
+
         #endregion Methods
     }
 }

@@ -22,6 +22,7 @@ namespace ImageSharpApp.AlgProcessor
             FilterSpectralSmoothBandpassForm f = new FilterSpectralSmoothBandpassForm(pars);
             if (f.ShowDialog() == DialogResult.OK)
             {
+                pars = f.Params;
                 // The filter is applied to the image in place, and only when the dialog returns
                 // OK.
                 img.Apply(new SmoothBandpassFilter(pars.Min, pars.Omega1, pars.Max, pars.Omega2));

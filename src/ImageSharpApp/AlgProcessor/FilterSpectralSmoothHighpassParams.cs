@@ -32,6 +32,14 @@ namespace ImageSharpApp.AlgProcessor
             OmegaRange = new IntRange(0, n / 2);
         }
 
+        /// <summary>
+        /// A copy for a dialog to edit, so that Cancel leaves these values as they are.
+        /// </summary>
+        public FilterSpectralSmoothHighpassParams Copy()
+        {
+            return (FilterSpectralSmoothHighpassParams)MemberwiseClone();
+        }
+
         #endregion Methods
     }
 }

@@ -20,6 +20,7 @@ namespace ImageSharpApp.AlgProcessor
             FilterSpectralSmoothHighpassForm f = new FilterSpectralSmoothHighpassForm(pars);
             if (f.ShowDialog() == DialogResult.OK)
             {
+                pars = f.Params;
                 // Applied in place; the cutoff and omega values are the ones accepted in the
                 // dialog.
                 img.Apply(new SmoothHighpassFilter(pars.Cutoff, pars.Omega));

@@ -12,5 +12,13 @@ namespace ImageSharpApp.AlgProcessor
         public int PxPercHigh = 10;
         public IntRange PxPercLowRange = new IntRange(0, 100);
         public IntRange PxPercHighRange = new IntRange(0, 100);
+
+        /// <summary>
+        /// A copy for a dialog to edit, so that Cancel leaves these values as they are.
+        /// </summary>
+        public GrayContrastAdaptParams Copy()
+        {
+            return (GrayContrastAdaptParams)MemberwiseClone();
+        }
     }
 }

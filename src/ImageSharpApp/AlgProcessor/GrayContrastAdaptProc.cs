@@ -18,6 +18,7 @@ namespace ImageSharpApp.AlgProcessor
             GrayContrastAdaptForm form = new GrayContrastAdaptForm(pars);
             if (form.ShowDialog() == DialogResult.OK)
             {
+                pars = form.Params;
                 img.Apply(new ContrastAdaption(pars.PxPercLow, pars.PxPercHigh));
                 return true;
             }

@@ -13,5 +13,13 @@ namespace ImageSharpApp.AlgProcessor
         public byte GrayOld2 = 155;
         public byte GrayNew2 = 195;
         public ByteRange GrayRange = new ByteRange(0, 255);
+
+        /// <summary>
+        /// A copy for a dialog to edit, so that Cancel leaves these values as they are.
+        /// </summary>
+        public GrayContrastStretchParams Copy()
+        {
+            return (GrayContrastStretchParams)MemberwiseClone();
+        }
     }
 }

@@ -18,6 +18,7 @@ namespace ImageSharpApp.AlgProcessor
             GrayContrastStretchForm form = new GrayContrastStretchForm(pars);
             if (form.ShowDialog() == DialogResult.OK)
             {
+                pars = form.Params;
                 img.Apply(new ContrastStretching(pars.GrayOld1, pars.GrayNew1, pars.GrayOld2, pars.GrayNew2));
                 return true;
             }

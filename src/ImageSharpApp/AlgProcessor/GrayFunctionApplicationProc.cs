@@ -15,8 +15,10 @@ namespace ImageSharpApp.AlgProcessor
 
         public override bool Apply(ImageGray img)
         {
-            // The parameters are used as constructed, with no dialog.
+            // No dialog; the function is the falling curve of the LUT application, computed for
+            // each pixel.
             GrayFunctionParams pars = new GrayFunctionParams();
+            pars.TransFunc = v => (byte)(255 - (v * v) / 256);
 
 
             // A null image returns false; otherwise the transform is applied.

@@ -12,5 +12,13 @@ namespace ImageSharpApp.AlgProcessor
         public byte A0 = 10;
         public FloatRange GammaRange = new FloatRange(0.0f, 20.0f);
         public ByteRange A0Range = new ByteRange(0, 255);
+
+        /// <summary>
+        /// A copy for a dialog to edit, so that Cancel leaves these values as they are.
+        /// </summary>
+        public GrayGammaCorrectionParams Copy()
+        {
+            return (GrayGammaCorrectionParams)MemberwiseClone();
+        }
     }
 }

@@ -18,6 +18,7 @@ namespace ImageSharpApp.AlgProcessor
             GrayGammaCorrectionForm form = new GrayGammaCorrectionForm(pars);
             if (form.ShowDialog() == DialogResult.OK)
             {
+                pars = form.Params;
                 // Applied only on OK; the parameters stay in the field for the next dialog.
                 img.Apply(new GammaCorrection(pars.Gamma, pars.A0));
                 return true;

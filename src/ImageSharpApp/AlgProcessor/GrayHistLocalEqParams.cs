@@ -14,5 +14,13 @@ namespace ImageSharpApp.AlgProcessor
         public IntRange MaskWidthRange = new IntRange(1, 100);
 
         #endregion Fields
+
+        /// <summary>
+        /// A copy for a dialog to edit, so that Cancel leaves these values as they are.
+        /// </summary>
+        public GrayHistLocalEqParams Copy()
+        {
+            return (GrayHistLocalEqParams)MemberwiseClone();
+        }
     }
 }

@@ -18,6 +18,7 @@ namespace ImageSharpApp.AlgProcessor
             GrayHistLocalEqForm form = new GrayHistLocalEqForm(pars);
             if (form.ShowDialog() == DialogResult.OK)
             {
+                pars = form.Params;
                 // The mask width comes from the dialog and persists in the field for later calls.
                 img.Apply(new HistLocalEqualization(pars.MaskWidth));
                 return true;

@@ -10,5 +10,13 @@ namespace ImageSharpApp.AlgProcessor
         /// </summary>
         public byte Threshold = 128;
         public ByteRange ThreshRange = new ByteRange(0, 255);
+
+        /// <summary>
+        /// A copy for a dialog to edit, so that Cancel leaves these values as they are.
+        /// </summary>
+        public SegThreshParams Copy()
+        {
+            return (SegThreshParams)MemberwiseClone();
+        }
     }
 }

@@ -18,6 +18,7 @@ namespace ImageSharpApp.AlgProcessor
             SegThresholdingForm form = new SegThresholdingForm(pars);
             if (form.ShowDialog() == DialogResult.OK)
             {
+                pars = form.Params;
                 // The threshold is taken from the dialog only after OK.
                 img.Apply(new Thresholding(pars.Threshold));
                 return true;

@@ -13,7 +13,7 @@ namespace ImageSharpApp.AlgProcessor.Forms
         {
             InitializeComponent();
 
-            this.pars = pars;
+            this.pars = pars.Copy();
             // While this is false, the ValueChanged handlers do nothing, so filling the controls
             // here never writes back into pars.
             userChanged = false;

@@ -39,9 +39,9 @@ namespace ImageSharpApp.AlgProcessor.Forms
         {
             // init
             this.InitializeComponent();
-            // The form writes into this object directly and keeps no copy, so changes reach the
-            // caller even when the dialog is cancelled.
-            this.pars = pars;
+            // The form edits a copy, which the caller takes through Params after OK; Cancel leaves
+            // the caller's object as it was.
+            this.pars = pars.Copy();
 
             // prevent feedback
             this.userChanged = false;
@@ -137,7 +137,7 @@ namespace ImageSharpApp.AlgProcessor.Forms
         }
 
         /// <summary>
-        /// Edits already written to pars stay after Cancel.
+        /// Edits made in the copy are dropped with it.
         /// </summary>
         private void buttonCancel_Click(object sender, EventArgs e)
         {

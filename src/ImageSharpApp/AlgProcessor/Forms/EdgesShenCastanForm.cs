@@ -27,8 +27,7 @@ namespace ImageSharpApp.AlgProcessor.Forms
         /// </summary>
         public EdgesShenCastanParams Params
         {
-            // Returns the same instance passed to the constructor, holding every change the user
-            // made.
+            // Returns the copy made in the constructor, holding every change the user made.
             get { return this.pars; }
         }
 
@@ -41,9 +40,9 @@ namespace ImageSharpApp.AlgProcessor.Forms
         {
             // init
             this.InitializeComponent();
-            // The form writes into this object directly and keeps no copy. Each slider or box
-            // change reaches the caller at once, and Cancel does not undo it.
-            this.pars = pars;
+            // The form edits a copy, which the caller takes through Params after OK; Cancel leaves
+            // the caller's object as it was.
+            this.pars = pars.Copy();
 
             // prevent feedback
             this.userChanged = false;
@@ -364,7 +363,7 @@ namespace ImageSharpApp.AlgProcessor.Forms
         }
 
         /// <summary>
-        /// Edits already written to pars stay after Cancel.
+        /// Edits made in the copy are dropped with it.
         /// </summary>
         private void buttonCancel_Click(object sender, EventArgs e)
         {

@@ -122,7 +122,7 @@ namespace ImageSharpApp.AlgProcessor.Forms
         {
             InitializeComponent();
 
-            this.pars = pars;
+            this.pars = pars.Copy();
 
             // The flag stays false while the controls are set, so their ValueChanged handlers
             // don't write back into pars.
@@ -156,8 +156,8 @@ namespace ImageSharpApp.AlgProcessor.Forms
                 // Clearing the flag stops the other control's ValueChanged from echoing back.
                 userChanged = false;
                 double val = trackBarSigma.Value / ( numericUpDownSigma.DecimalPlaces * 10d );
-                // pars changes on every move, so the caller's object holds the latest sigma even
-                // after Cancel.
+                // pars, the dialog's copy, changes on every move; the caller takes it only after
+                // OK.
                 pars.Sigma = val;
                 numericUpDownSigma.Value = (decimal) Math.Min( pars.SigmaRange.Max, Math.Max( pars.SigmaRange.Min, val ) );
                 userChanged = true;

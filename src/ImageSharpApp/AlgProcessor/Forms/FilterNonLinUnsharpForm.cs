@@ -201,7 +201,7 @@ namespace ImageSharpApp.AlgProcessor.Forms
         {
             this.InitializeComponent();
 
-            this.pars = pars;
+            this.pars = pars.Copy();
             userChanged = false;
 
             // The int cast truncates: a minimum of 0.33 gives 0.33 * 20 = 6.6, stored as 6.

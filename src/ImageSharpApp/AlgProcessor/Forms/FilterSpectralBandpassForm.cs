@@ -21,7 +21,7 @@ namespace ImageSharpApp.AlgProcessor.Forms
         {
             InitializeComponent();
 
-            this.pars = pars;
+            this.pars = pars.Copy();
 
             // Keeps handlers from writing to pars while the controls are filled.
             userChanged = false;

@@ -160,7 +160,7 @@ namespace ImageSharpApp.AlgProcessor.Forms
         public FilterSpectralLoGForm(FilterSpectralLoGParams pars)
         {
             InitializeComponent();
-            this.pars = pars;
+            this.pars = pars.Copy();
 
             // Kept false during setup so that setting the controls writes nothing back into pars.
             userChanged = false;
@@ -242,7 +242,7 @@ namespace ImageSharpApp.AlgProcessor.Forms
         /// <param name="e">Some value ... ;) .</param>
         private void buttonOK_Click(object sender, EventArgs e)
         {
-            // pars is the caller's object and is updated on every control change, so edits are
+            // pars is the dialog's copy and is updated on every control change, so edits are
             // already in it whichever button closes the dialog. Check DialogResult before using
             // them.
             this.DialogResult = DialogResult.OK;

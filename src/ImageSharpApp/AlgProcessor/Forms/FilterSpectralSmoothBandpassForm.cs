@@ -22,7 +22,7 @@ namespace ImageSharpApp.AlgProcessor.Forms
         {
             InitializeComponent();
 
-            this.pars = pars;
+            this.pars = pars.Copy();
 
             // Handlers also fire while ranges and values are filled in below; the flag keeps them
             // from copying half-set controls into pars.

@@ -56,7 +56,7 @@ namespace ImageSharpApp.AlgProcessor.Forms
         {
             this.InitializeComponent();
 
-            this.pars = pars;
+            this.pars = pars.Copy();
             // Setting Minimum, Maximum and Value can raise ValueChanged. Keeping this false stops
             // the handlers from writing back into pars while the dialog is being filled.
             userChanged = false;

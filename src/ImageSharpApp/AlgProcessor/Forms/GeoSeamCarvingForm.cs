@@ -78,10 +78,10 @@ namespace ImageSharpApp.AlgProcessor.Forms
             {
                 this.userChanged = false;
                 int val = this.trackBarWidth.Value;
-                // Percent back to pixels, e.g. 800 * 75 / 100 = 600.
-                int setVal = this.owidth * val / 100;
+                // Percent back to pixels, e.g. 800 * 75 / 100 = 600, kept inside the range.
+                int setVal = Math.Min(this.pars.NWidthRange.Max, Math.Max(this.pars.NWidthRange.Min, this.owidth * val / 100));
                 this.pars.NWidth = setVal;
-                this.numericUpDownWidth.Value = Math.Min(this.pars.NWidthRange.Max, Math.Max(this.pars.NWidthRange.Min, setVal));
+                this.numericUpDownWidth.Value = setVal;
                 this.userChanged = true;
 
                 // userChanged is already true again, so the height handler runs fully and updates
@@ -90,7 +90,7 @@ namespace ImageSharpApp.AlgProcessor.Forms
                 if (this.adaptRatio && this.checkBoxAspectRatio.Checked)
                 {
                     this.adaptRatio = false;
-                    this.trackBarHeight.Value = val;
+                    this.trackBarHeight.Value = Math.Min(this.trackBarHeight.Maximum, Math.Max(this.trackBarHeight.Minimum, val));
                     this.adaptRatio = true;
                 }
             }
@@ -102,15 +102,15 @@ namespace ImageSharpApp.AlgProcessor.Forms
             {
                 this.userChanged = false;
                 int val = this.trackBarHeight.Value;
-                int setVal = this.oheight * val / 100;
+                int setVal = Math.Min(this.pars.NHeightRange.Max, Math.Max(this.pars.NHeightRange.Min, this.oheight * val / 100));
                 this.pars.NHeight = setVal;
-                this.numericUpDownHeight.Value = Math.Min(this.pars.NHeightRange.Max, Math.Max(this.pars.NHeightRange.Min, setVal));
+                this.numericUpDownHeight.Value = setVal;
                 this.userChanged = true;
 
                 if (this.adaptRatio && this.checkBoxAspectRatio.Checked)
                 {
                     this.adaptRatio = false;
-                    this.trackBarWidth.Value = val;
+                    this.trackBarWidth.Value = Math.Min(this.trackBarWidth.Maximum, Math.Max(this.trackBarWidth.Minimum, val));
                     this.adaptRatio = true;
                 }
             }
@@ -142,8 +142,9 @@ namespace ImageSharpApp.AlgProcessor.Forms
                 if (this.adaptRatio && this.checkBoxAspectRatio.Checked)
                 {
                     this.adaptRatio = false;
-                    // The height follows by percent; its handler derives NHeight from oheight.
-                    this.trackBarHeight.Value = valp;
+                    // The height follows by percent, within its slider's range; its handler
+                    // derives NHeight from oheight.
+                    this.trackBarHeight.Value = Math.Min(this.trackBarHeight.Maximum, Math.Max(this.trackBarHeight.Minimum, valp));
                     this.adaptRatio = true;
                 }
             }
@@ -168,7 +169,7 @@ namespace ImageSharpApp.AlgProcessor.Forms
                 if (this.adaptRatio && this.checkBoxAspectRatio.Checked)
                 {
                     this.adaptRatio = false;
-                    this.trackBarWidth.Value = valp;
+                    this.trackBarWidth.Value = Math.Min(this.trackBarWidth.Maximum, Math.Max(this.trackBarWidth.Minimum, valp));
                     this.adaptRatio = true;
                 }
             }
@@ -188,7 +189,7 @@ namespace ImageSharpApp.AlgProcessor.Forms
                 // Restored before the height slider is set so its handler updates NHeight and the
                 // height box.
                 this.userChanged = true;
-                this.trackBarHeight.Value = valp;
+                this.trackBarHeight.Value = Math.Min(this.trackBarHeight.Maximum, Math.Max(this.trackBarHeight.Minimum, valp));
             }
 
         }

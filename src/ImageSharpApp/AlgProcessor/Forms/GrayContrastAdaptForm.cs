@@ -37,7 +37,7 @@ namespace ImageSharpApp.AlgProcessor.Forms
         public GrayContrastAdaptForm(GrayContrastAdaptParams pars)
         {
             this.InitializeComponent();
-            this.pars = pars;
+            this.pars = pars.Copy();
 
             // Setting Minimum, Maximum and Value below raises ValueChanged, so the handlers must
             // stay inactive until all controls are filled.
@@ -134,8 +134,8 @@ namespace ImageSharpApp.AlgProcessor.Forms
         private void buttonOK_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.OK;
-            // pars is updated while the user edits, so it holds the last values whichever button
-            // closes the dialog; Params returns that same object after disposal.
+            // pars, the dialog's copy, is updated while the user edits, so it holds the last
+            // values whichever button closes the dialog; Params returns it after disposal.
             this.Dispose();
         }
 

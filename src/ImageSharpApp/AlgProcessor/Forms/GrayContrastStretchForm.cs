@@ -311,8 +311,8 @@ namespace ImageSharpApp.AlgProcessor.Forms
 		private GrayContrastStretchParams pars;
 
 		/// <summary>
-		/// Returns the same object passed to the constructor, which the handlers edit in place, so
-		/// changes are already in it whether the dialog ends with OK or Cancel.
+		/// Returns the copy made in the constructor, which the handlers edit in place, so changes
+		/// are already in it whether the dialog ends with OK or Cancel.
 		/// </summary>
 		public GrayContrastStretchParams Params{ get { return pars; } }
 
@@ -323,7 +323,7 @@ namespace ImageSharpApp.AlgProcessor.Forms
 		public GrayContrastStretchForm(GrayContrastStretchParams pars)
 		{
 			this.InitializeComponent();
-			this.pars = pars;
+			this.pars = pars.Copy();
 
 			// Keeps the handlers from firing while the controls are filled below, which would
 			// write values back into pars mid-load.

@@ -23,7 +23,7 @@ namespace ImageSharpApp.AlgProcessor.Forms
         {
             InitializeComponent();
 
-            this.pars = pars;
+            this.pars = pars.Copy();
 
             // Kept false during setup so that setting ranges and start values does not run the
             // handlers.

@@ -131,7 +131,7 @@ namespace ImageSharpApp.AlgProcessor.Forms
 		public GrayHistLocalEqForm(GrayHistLocalEqParams pars)
 		{
 			this.InitializeComponent();
-			this.pars = pars;
+			this.pars = pars.Copy();
 
 			this.userChanged = false;
 

@@ -46,7 +46,7 @@ namespace ImageSharpApp.AlgProcessor.Forms
 		public SegThresholdingForm(SegThreshParams pars)
 		{
 			InitializeComponent();
-			this.pars = pars;
+			this.pars = pars.Copy();
 			userChanged = false;
 
 			// Minimum and Maximum are set before Value, because a value outside the control's
@@ -81,7 +81,7 @@ namespace ImageSharpApp.AlgProcessor.Forms
 			{
 				userChanged = false;
 				byte value = (byte)trackBarThreshold.Value;
-				// The caller's object is updated on every change, before OK or Cancel is pressed.
+				// The dialog's copy is updated on every change, before OK or Cancel is pressed.
 				this.pars.Threshold = value;
 				// Clamped to ThreshRange so that the other control never receives an out-of-range
 				// value.
