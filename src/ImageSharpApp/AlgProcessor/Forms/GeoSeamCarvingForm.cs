@@ -72,6 +72,15 @@ namespace ImageSharpApp.AlgProcessor.Forms
         }
 
 
+        /// <summary>
+        /// The value within the slider's range: the two sliders' percent ranges differ when width
+        /// and height do, and a value outside the range throws.
+        /// </summary>
+        private static int inRange(TrackBar bar, int value)
+        {
+            return Math.Min(bar.Maximum, Math.Max(bar.Minimum, value));
+        }
+
         private void trackBarWidth_ValueChanged(object sender, EventArgs e)
         {
             if (this.userChanged)
@@ -90,7 +99,7 @@ namespace ImageSharpApp.AlgProcessor.Forms
                 if (this.adaptRatio && this.checkBoxAspectRatio.Checked)
                 {
                     this.adaptRatio = false;
-                    this.trackBarHeight.Value = Math.Min(this.trackBarHeight.Maximum, Math.Max(this.trackBarHeight.Minimum, val));
+                    this.trackBarHeight.Value = inRange(this.trackBarHeight, val);
                     this.adaptRatio = true;
                 }
             }
@@ -110,7 +119,7 @@ namespace ImageSharpApp.AlgProcessor.Forms
                 if (this.adaptRatio && this.checkBoxAspectRatio.Checked)
                 {
                     this.adaptRatio = false;
-                    this.trackBarWidth.Value = Math.Min(this.trackBarWidth.Maximum, Math.Max(this.trackBarWidth.Minimum, val));
+                    this.trackBarWidth.Value = inRange(this.trackBarWidth, val);
                     this.adaptRatio = true;
                 }
             }
@@ -144,7 +153,7 @@ namespace ImageSharpApp.AlgProcessor.Forms
                     this.adaptRatio = false;
                     // The height follows by percent, within its slider's range; its handler
                     // derives NHeight from oheight.
-                    this.trackBarHeight.Value = Math.Min(this.trackBarHeight.Maximum, Math.Max(this.trackBarHeight.Minimum, valp));
+                    this.trackBarHeight.Value = inRange(this.trackBarHeight, valp);
                     this.adaptRatio = true;
                 }
             }
@@ -169,7 +178,7 @@ namespace ImageSharpApp.AlgProcessor.Forms
                 if (this.adaptRatio && this.checkBoxAspectRatio.Checked)
                 {
                     this.adaptRatio = false;
-                    this.trackBarWidth.Value = Math.Min(this.trackBarWidth.Maximum, Math.Max(this.trackBarWidth.Minimum, valp));
+                    this.trackBarWidth.Value = inRange(this.trackBarWidth, valp);
                     this.adaptRatio = true;
                 }
             }
@@ -189,7 +198,7 @@ namespace ImageSharpApp.AlgProcessor.Forms
                 // Restored before the height slider is set so its handler updates NHeight and the
                 // height box.
                 this.userChanged = true;
-                this.trackBarHeight.Value = Math.Min(this.trackBarHeight.Maximum, Math.Max(this.trackBarHeight.Minimum, valp));
+                this.trackBarHeight.Value = inRange(this.trackBarHeight, valp);
             }
 
         }
