@@ -117,14 +117,14 @@ namespace ImageSharp
 					{
 						// Int32.MaxValue marks a missing neighbour at the border. val always
 						// exists, so Math.Min never picks the sentinel.
-						int min = Int32.MaxValue, max = Int32.MaxValue, val;
+						int prev = Int32.MaxValue, next = Int32.MaxValue, val;
 						val = table[r, c + 1];
 						if (r > 0)
-							min = table[r - 1, c + 1];
+							prev = table[r - 1, c + 1];
 						if (r < R - 1)
-							max = table[r + 1, c + 1];
+							next = table[r + 1, c + 1];
 						// For example, next-column costs 5, 2, 7 and grad 1 give table 1 + 2 = 3.
-						table[r, c] = grad[r, c] + Math.Min(min, Math.Min(val, max));
+						table[r, c] = grad[r, c] + Math.Min(prev, Math.Min(val, next));
 					}
 				}
 				IntPair[] buffer = new IntPair[R];
@@ -167,13 +167,13 @@ namespace ImageSharp
 				{
 					for (r = 0; r < C; r++)
 					{
-						int min = Int32.MaxValue, max = Int32.MaxValue, val;
+						int prev = Int32.MaxValue, next = Int32.MaxValue, val;
 						val = table[c + 1, r];
 						if (r > 0)
-							min = table[c + 1, r - 1];
+							prev = table[c + 1, r - 1];
 						if (r < C - 1)
-							max = table[c + 1, r + 1];
-						table[c, r] = grad[c, r] + Math.Min(min, Math.Min(val, max));
+							next = table[c + 1, r + 1];
+						table[c, r] = grad[c, r] + Math.Min(prev, Math.Min(val, next));
 					}
 				}
 

@@ -48,19 +48,19 @@ namespace ImageSharp.Filtering
     {
         protected override void applyFilter(ImageComplex img)
         {
-            for (int i = 0; i < img.Height; i++ )
+            for (int r = 0; r < img.Height; r++ )
             {
                 // Signed row offset from the spectrum centre, e.g. Height 256 gives -128..127.
-                int j = i - (img.Height / 2);
-                for(int k=0;k<img.Width;k++)
+                int y = r - (img.Height / 2);
+                for(int c=0;c<img.Width;c++)
                 {
-                    int l = k - (img.Width/2);
+                    int x = c - (img.Width/2);
                     // Multiplier is -4*pi^2*(u^2+v^2), the spectral form of the Laplacian, with the
-                    // frequencies u = l/Width and v = j/Height in cycles per pixel.
-                    double d = 4.0 * Math.PI * Math.PI;
-                    double d1 = (double)l * l / (img.Width * img.Width) + (double)j * j / (img.Height * img.Height);
-                    float f = (float)(-d * d1);
-                    img.Data[i,k] = img.Data[i, k] * f;
+                    // frequencies u = x/Width and v = y/Height in cycles per pixel.
+                    double coef = 4.0 * Math.PI * Math.PI;
+                    double distSq = (double)x * x / (img.Width * img.Width) + (double)y * y / (img.Height * img.Height);
+                    float filter = (float)(-coef * distSq);
+                    img.Data[r,c] = img.Data[r, c] * filter;
                 }            
             }
         }
@@ -77,23 +77,23 @@ namespace ImageSharp.Filtering
 
         protected override void applyFilter(ImageComplex img)
         {
-            double d3 = sigma * sigma;                
-            for (int i = 0; i < img.Height; i++ )
+            double s2 = sigma * sigma;                
+            for (int r = 0; r < img.Height; r++ )
             {
-                int j = i - (img.Height / 2);
-                for (int k = 0; k < img.Width; k++)
+                int y = r - (img.Height / 2);
+                for (int c = 0; c < img.Width; c++)
                 {
-                    int l = k - (img.Width / 2);                
+                    int x = c - (img.Width / 2);                
                     // Squared radius is normalised by Width*Height/1000, so sigma is relative to
                     // image size: for 256x256 a radius of 64 gives 4096/65.536 = 62.5.
-                    double d1 = (l * l + j * j)/(img.Width*img.Height/1000.0F);
+                    double r2 = (x * x + y * y)/(img.Width*img.Height/1000.0F);
 
                     // Laplacian-of-Gaussian profile -(1 - r^2/s^2) * exp(-r^2/(2 s^2)); it is
                     // negative near the centre and changes sign at r^2 = sigma^2.
-                    double d = 1.0 - d1 / d3;
-                    double d2 = Math.Exp(-d1 / (2.0 * d3));
-                    float f = (float)(-d * d2);
-                    img.Data[i, k] = img.Data[i, k] * f;
+                    double eterm = 1.0 - r2 / s2;
+                    double gterm = Math.Exp(-r2 / (2.0 * s2));
+                    float filter = (float)(-eterm * gterm);
+                    img.Data[r, c] = img.Data[r, c] * filter;
                 }
             }
         }
@@ -112,20 +112,20 @@ namespace ImageSharp.Filtering
 
         protected override void applyFilter(ImageComplex img)
         {
-            for (int i = 0; i < img.Height; i++)
+            for (int r = 0; r < img.Height; r++)
             {
-                int j = i - (img.Height / 2);
-                for (int k = 0; k < img.Width; k++)
+                int y = r - (img.Height / 2);
+                for (int c = 0; c < img.Width; c++)
                 {
-                    int l = k - (img.Width / 2);
+                    int x = c - (img.Width / 2);
                     // Radius is truncated to an integer, so min and max are inclusive whole-pixel
                     // distances from the centre.
-                    int dist = (int)Math.Sqrt(l * l + j * j);
+                    int dist = (int)Math.Sqrt(x * x + y * y);
                     // Bins outside [min, max] are zeroed; bins inside are kept unchanged.
                     if (dist > max || dist < min)
                     {
-                        img.Data[i, k].Re = 0.0F;
-                        img.Data[i, k].Im = 0.0F;
+                        img.Data[r, c].Re = 0.0F;
+                        img.Data[r, c].Im = 0.0F;
                     }
                 }
             }
@@ -183,29 +183,29 @@ namespace ImageSharp.Filtering
         /// </summary>
         protected override void applyFilter(ImageComplex img)
         {
-            for (int i = 0; i < img.Height; i++)
+            for (int r = 0; r < img.Height; r++)
             {
-                int j = i - (img.Height / 2);
-                for (int k = 0; k < img.Width; k++)
+                int y = r - (img.Height / 2);
+                for (int c = 0; c < img.Width; c++)
                 {
-                    int l = k - (img.Width / 2);
-                    int dist = (int)Math.Sqrt(l * l + j * j);
+                    int x = c - (img.Width / 2);
+                    int dist = (int)Math.Sqrt(x * x + y * y);
                     // The ramp's ends belong to the outer branches, which give the same gains
                     // there, so omega 0 never reaches the ramp's division by zero.
                     if (dist <= cutoff - omega)
                     {
-                        img.Data[i, k].Re *= 1.0F;
-                        img.Data[i, k].Im *= 1.0F;
+                        img.Data[r, c].Re *= 1.0F;
+                        img.Data[r, c].Im *= 1.0F;
                     }
                     else if (dist >= cutoff + omega)
                     {
-                        img.Data[i, k].Re = 0.0F;
-                        img.Data[i, k].Im = 0.0F;
+                        img.Data[r, c].Re = 0.0F;
+                        img.Data[r, c].Im = 0.0F;
                     }
                     else
                     {
-                        img.Data[i, k].Re = (float)(img.Data[i, k].Re * 0.5 * (1.0 - Math.Sin(Math.PI * (dist - cutoff) / (2.0f * omega))));
-                        img.Data[i, k].Im = (float)(img.Data[i, k].Im * 0.5 * (1.0 - Math.Sin(Math.PI * (dist - cutoff) / (2.0f * omega))));
+                        img.Data[r, c].Re = (float)(img.Data[r, c].Re * 0.5 * (1.0 - Math.Sin(Math.PI * (dist - cutoff) / (2.0f * omega))));
+                        img.Data[r, c].Im = (float)(img.Data[r, c].Im * 0.5 * (1.0 - Math.Sin(Math.PI * (dist - cutoff) / (2.0f * omega))));
                     }
                 }
             }
@@ -236,27 +236,27 @@ namespace ImageSharp.Filtering
         /// </summary>
         protected override void applyFilter(ImageComplex img)
         {
-            for (int i = 0; i < img.Height; i++)
+            for (int r = 0; r < img.Height; r++)
             {
-                int j = i - (img.Height / 2);
-                for (int k = 0; k < img.Width; k++)
+                int y = r - (img.Height / 2);
+                for (int c = 0; c < img.Width; c++)
                 {
-                    int l = k - (img.Width / 2);
-                    int dist = (int)Math.Sqrt(l * l + j * j);
+                    int x = c - (img.Width / 2);
+                    int dist = (int)Math.Sqrt(x * x + y * y);
                     if (dist <= cutoff - omega)
                     {
-                        img.Data[i, k].Re = 0.0F;
-                        img.Data[i, k].Im = 0.0F;
+                        img.Data[r, c].Re = 0.0F;
+                        img.Data[r, c].Im = 0.0F;
                     }
                     else if (dist >= cutoff + omega)
                     {
-                        img.Data[i, k].Re *= 1.0F;
-                        img.Data[i, k].Im *= 1.0F;
+                        img.Data[r, c].Re *= 1.0F;
+                        img.Data[r, c].Im *= 1.0F;
                     }
                     else
                     {
-                        img.Data[i, k].Re = (float)(img.Data[i, k].Re * 0.5 * (1.0 + Math.Sin(Math.PI * (dist - cutoff) / (2.0f * omega))));
-                        img.Data[i, k].Im = (float)(img.Data[i, k].Im * 0.5 * (1.0 + Math.Sin(Math.PI * (dist - cutoff) / (2.0f * omega))));
+                        img.Data[r, c].Re = (float)(img.Data[r, c].Re * 0.5 * (1.0 + Math.Sin(Math.PI * (dist - cutoff) / (2.0f * omega))));
+                        img.Data[r, c].Im = (float)(img.Data[r, c].Im * 0.5 * (1.0 + Math.Sin(Math.PI * (dist - cutoff) / (2.0f * omega))));
                     }
                 }
             }

@@ -361,14 +361,14 @@ namespace ImageSharp.Maths
             // pair members.
             for (int i = 1; i <= m; i++)
             {
-                Complex[] complexRotation = GetComplexRotation(i, direction);
+                Complex[] rotation = GetComplexRotation(i, direction);
 
                 int mmax = nn;
                 nn <<= 1;
 
                 for (int _mmax = 0; _mmax < mmax; ++_mmax)
                 {
-                    Complex c = complexRotation[_mmax];
+                    Complex c = rotation[_mmax];
 
                     for (int k = _mmax; k < n; k += nn)
                     {
@@ -610,9 +610,9 @@ namespace ImageSharp.Maths
 
 
         //# Комплексные повороты для быстрого преобразования Фурье (коэффициенты)
-        private static Complex[] GetComplexRotation(int numberOfBits, FourierDirection diRection)
+        private static Complex[] GetComplexRotation(int numberOfBits, FourierDirection direction)
         {
-            int directionIndex = (diRection == FourierDirection.Forward) ? 0 : 1;
+            int directionIndex = (direction == FourierDirection.Forward) ? 0 : 1;
 
             // check if the array is already calculated
             if (complexRotation[numberOfBits - 1, directionIndex] == null)
@@ -621,7 +621,7 @@ namespace ImageSharp.Maths
                 int n = 1 << (numberOfBits - 1);
                 float uR = 1.0f;
                 float uI = 0.0f;
-                double angle = Math.PI / n * (int)diRection;
+                double angle = Math.PI / n * (int)direction;
                 float wR = (float)Math.Cos(angle);
                 float wI = (float)Math.Sin(angle);
 

@@ -16,10 +16,10 @@ namespace ImageSharp.Filtering.Linear
         {
             get 
             {
-                double[,] gaussiantest = { { 1, 2, 1}, 
+                double[,] gaussian = { { 1, 2, 1}, 
                              { 2, 4, 2}, 
                              { 1, 2, 1} };
-                return new LinearFilter(gaussiantest); 
+                return new LinearFilter(gaussian); 
             }
         }
 
@@ -27,10 +27,10 @@ namespace ImageSharp.Filtering.Linear
         {
             get
             {
-                double[,] lowpasstest = { { 1, 1, 1}, 
+                double[,] lowpass = { { 1, 1, 1}, 
                              { 1, 1, 1}, 
                              { 1, 1, 1} };
-                return new LinearFilter(lowpasstest);
+                return new LinearFilter(lowpass);
             }
         }
 
@@ -38,10 +38,10 @@ namespace ImageSharp.Filtering.Linear
         {
             get
             {
-                double[,] highpasstest = { { -1, -1, -1}, 
+                double[,] highpass = { { -1, -1, -1}, 
 		    		 { -1,  8, -1}, 
 		    		 { -1, -1, -1} };
-                return new LinearFilter(highpasstest);
+                return new LinearFilter(highpass);
             }
         }
 

@@ -73,7 +73,7 @@ namespace ImageSharp.Detections.EdgeDetectors.Optimal
         public void Apply(ImageGray img)
         {
             int width = 0;
-            float mean = 0;
+            float gradNorm = 0;
             float[] gau = new float[MAX_MASK_SIZE];    // gauss filter
             float[] dgau = new float[MAX_MASK_SIZE];   // derivative of gauss filter
             // Indexed [row, col]; every pass below reads these arrays at wrapped indices, so the
@@ -117,10 +117,10 @@ namespace ImageSharp.Detections.EdgeDetectors.Optimal
                 for (int j = 0; j < img.Width; j++)
                 {
                     // An L1 norm (|dx| + |dy|), not the Euclidean length.
-                    mean = norm(dx[i, j], dy[i, j]);
+                    gradNorm = norm(dx[i, j], dy[i, j]);
                     // Clamped like in non_max_suppress, which overwrites every interior pixel; the
                     // one-pixel border keeps this value.
-                    mag[i, j] = (byte)Math.Min(255, mean * MAG_SCALE);
+                    mag[i, j] = (byte)Math.Min(255, gradNorm * MAG_SCALE);
                 }
             }
 
