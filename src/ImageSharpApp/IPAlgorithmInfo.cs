@@ -65,7 +65,7 @@ namespace ImageSharpApp
         {
             // Returns the array itself, not a copy, so writing into it changes what NeedsGrayImg
             // reports for all callers.
-            get { return IPAlgorithmInfo.needGrayImg; }
+            get { return needGrayImg; }
         }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace ImageSharpApp
         public static bool NeedsGrayImg(IPAlgorithms algo)
         {
             // Linear search over the enum values; IndexOf returns -1 when the algorithm is absent.
-            return Array.IndexOf(IPAlgorithmInfo.needGrayImg, algo) != -1;
+            return Array.IndexOf(needGrayImg, algo) != -1;
         }
     }
 }

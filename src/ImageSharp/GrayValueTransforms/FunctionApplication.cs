@@ -20,13 +20,13 @@ namespace ImageSharp.GrayValueTransforms
         /// The function is called once for every pixel, not once for each of the 256 gray values,
         /// so on large images a lookup table is cheaper.
         /// </summary>
-        private FunctionApplication.TransformFunction transFunc;
+        private TransformFunction transFunc;
 
         /// <summary>
         /// Create a new instance initializing it with a callback for the desired
         /// transformation function.
         /// </summary>
-        public FunctionApplication(FunctionApplication.TransformFunction transFunc)
+        public FunctionApplication(TransformFunction transFunc)
         {
             this.transFunc = transFunc;
         }

@@ -13,7 +13,7 @@ namespace ImageSharp.HistOps
         public void Apply(ImageGray img)
         {
             int[] cumulHist = HistogramOps.CalcCumulativeHist(img);
-            // normalize each value independently by dividing trough the maximum number of pixels in the image, return to [0,255]
+            // normalize each value independently by dividing through the maximum number of pixels in the image, return to [0,255]
             long sum = cumulHist[cumulHist.Length - 1];
             for (int y = 0; y < img.Height; y++)
             {

@@ -20,7 +20,7 @@ namespace ImageSharp.HistOps
                 for (int x = 0; x < img.Width; x++)
                 {
                     // The byte value indexes the 256 bins directly, one count per pixel.
-                    hist[(int)img.Data[y, x]]++;
+                    hist[img.Data[y, x]]++;
                 }
             }
             return hist;

@@ -153,7 +153,7 @@ namespace ImageSharp.Images
             RGBData* scan0 = (RGBData*)bitmapData.Scan0.ToPointer();
 
             // Нормировка для БПФ
-            double pom = fmode ? (double)Math.Sqrt(currHeight * currWidth) : 1;
+            double scaleup = fmode ? Math.Sqrt(currHeight * currWidth) : 1;
 
             // Сформировать изображение Bitmap
             int y, x;
@@ -167,7 +167,7 @@ namespace ImageSharp.Images
 
                     // The magnitude is clamped to 0..255 before the byte cast, so large values
                     // saturate instead of wrapping.
-                    val = (byte)Math.Max(0, Math.Min(255, data[y, x].Magnitude * pom * 255));
+                    val = (byte)Math.Max(0, Math.Min(255, data[y, x].Magnitude * scaleup * 255));
                     pixel->R = val;
                     pixel->G = val;
                     pixel->B = val;

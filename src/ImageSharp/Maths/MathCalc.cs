@@ -413,36 +413,36 @@ namespace ImageSharp.Maths
 
 
             // По x (по строчкам)
-            Complex[] pom = new Complex[W];
+            Complex[] row = new Complex[W];
             for (int y = 0; y < H; y++)
             {
                 // Скопировать строчки
                 for (int x = 0; x < W; x++)
-                    pom[x] = data[y, x];
+                    row[x] = data[y, x];
 
                 // Вычислить фурье по строчкам
-                FFT(pom, direction);
+                FFT(row, direction);
 
                 // Копируем результат в data
                 for (int x = 0; x < W; x++)
-                    data[y, x] = pom[x];
+                    data[y, x] = row[x];
             }
 
 
             // По y (по столбцам)
-            Complex[] pom2 = new Complex[H];
+            Complex[] column = new Complex[H];
             for (int x = 0; x < W; x++)
             {
                 // Скопировать столбцы
                 for (int y = 0; y < H; y++)
-                    pom2[y] = data[y, x];
+                    column[y] = data[y, x];
 
                 // Вычислить фурье по столбцам
-                FFT(pom2, direction);
+                FFT(column, direction);
 
                 // Копируем результат в data
                 for (int y = 0; y < H; ++y)
-                    data[y, x] = pom2[y];
+                    data[y, x] = column[y];
             }
         }
 

@@ -2,7 +2,7 @@ namespace ImageSharp.Detections.HoughTransforms
 {
     internal class accuElem
     {
-        public float Amount;            // Sum of the intensities aunt pixels that add to this accumulator
+        public float Amount;            // Sum of the intensities of the pixels that add to this accumulator
         public int PxCount;             // the estimated number of pixels in the image line
         public float LineLength;        // On Line Detections - Line Length, on Circle Detections - squared radius
 

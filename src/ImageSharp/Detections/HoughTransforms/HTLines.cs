@@ -184,15 +184,10 @@ namespace ImageSharp.Detections.HoughTransforms
                             // end, so the range check is needed even inside the image.
                             if (rStep >= 0 && rStep < rSteps)
                             {
-                                if (originalHoughAccu[aStep, rStep].LineLength == 0.0f)
-                                {
-                                    double imgLineRad = xPos * Math.Cos(aStepRad) + yPos * Math.Sin(aStepRad);
-                                    Line newLine = new Line(aStepRad, imgLineRad);
-                                }
                                 originalHoughAccu[aStep, rStep].PxCount++;
                                 // With gradient input each vote is weighted by value / 255, so a
                                 // pixel at 255 adds 1.0 and one at 51 adds 0.2.
-                                originalHoughAccu[aStep, rStep].Amount += useGradInfo ? ((float)img.Data[y, x] / 255.0f) : 1.0f; // image is byte, histogram entry is float!
+                                originalHoughAccu[aStep, rStep].Amount += useGradInfo ? (img.Data[y, x] / 255.0f) : 1.0f; // image is byte, histogram entry is float!
                                 // The maximum is updated after every vote, so it is final only
                                 // once the whole image has been scanned.
                                 if (originalHoughAccu[aStep, rStep].NormedValue > maxNormedAccuVal)

@@ -23,9 +23,7 @@ namespace ImageSharp.Filtering.Morphologic
         /// no state.
         /// </summary>
         protected MorphologicalFilter()
-            : base()
         {
-            return;
         }
 
         #endregion

@@ -182,7 +182,7 @@ namespace ImageSharp.Segmentations.Binarizations
     /// </summary>
     internal class ADBinarization : IGrayImgApplicable
     {
-        private ADBinarization.GanglionCell[] gcells;
+        private GanglionCell[] gcells;
         public ADBinarization()
         {
             // A Cr of 0 means the single pixel itself.

@@ -152,7 +152,7 @@ namespace ImageSharp.Detections.EdgeDetectors.Optimal
         {
             // Must match the norm used in Apply, because the neighbour comparisons in
             // non_max_suppress mix values from both.
-            return (float)(Math.Abs(a) + Math.Abs(b));
+            return Math.Abs(a) + Math.Abs(b);
         }
 
         // =========================================

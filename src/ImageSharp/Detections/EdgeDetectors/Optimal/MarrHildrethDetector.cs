@@ -14,7 +14,7 @@ namespace ImageSharp.Detections.EdgeDetectors.Optimal
         public MarrHildrethDetector(float sigma)
         {
             // Sigma is clamped to at least 1, so sigma - 0.8 stays positive.
-            this.sigma = (float)Math.Max(1d, (double)sigma);
+            this.sigma = Math.Max(1f, sigma);
         }
 
         /// <summary>

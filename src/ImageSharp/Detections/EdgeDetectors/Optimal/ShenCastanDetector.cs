@@ -156,14 +156,12 @@ namespace ImageSharp.Detections.EdgeDetectors.Optimal
         {
             int height = grad.GetLength(0);
             int width = grad.GetLength(1);
-            byte[,] gradInt = new byte[height, width];
 
             int i, j;
 
             for (i = 0; i < height; i++)
                 for (j = 0; j < width; j++)
                 {
-                    gradInt[i, j] = (byte)(grad[i, j]);
                     edges[i, j] = 0;
                 }
 
